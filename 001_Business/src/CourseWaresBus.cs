@@ -1,6 +1,7 @@
 using System;
 using DAL;
 using Model;
+using statEnum = Model.Enum.Enum_CourseWares_Stat;
 
 namespace Business
 {

@@ -1,3 +1,4 @@
+using Comm;
 using DAL;
 using Model;
 using System;

@@ -286,7 +286,7 @@ namespace DAL
 				{
 					model.bytime=row["bytime"].ToString();
 				}
-				if(row["upstatus"]!=null)
+				if(row.Table.Columns.Contains("upstatus"))
 				{
 					model.upstatus=row["upstatus"].ToString();
 				}
@@ -415,7 +415,42 @@ namespace DAL
        
 		#endregion  BasicMethod
 		#region  ExtensionMethod
+        /// <summary>
+        /// 未上传的答题记录（教师的全部课程），每个课程和班级一条
+        /// </summary>
+        public DataSet GetUnUploadListByTeacher(string teacherid)
+        {
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@teacherid", DbType.String)};
+            parameters[0].Value = teacherid;
+            return DbHelperSQLite.Query("select distinct examid,classid from ExerciseHistory where upstatus='0' and examid in (select id from ExamList where teacherid=@teacherid)", parameters);
+        }
 
+        /// <summary>
+        /// 课程在班级中未上传的答题记录数
+        /// </summary>
+        public int GetUnUploadCount(string examid, string classid)
+        {
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@examid", DbType.String),
+                    new SQLiteParameter("@classid", DbType.String)};
+            parameters[0].Value = examid;
+            parameters[1].Value = classid;
+            return Convert.ToInt32(DbHelperSQLite.GetSingle("select count(1) from ExerciseHistory where upstatus='0' and examid=@examid and classid=@classid", parameters));
+        }
+
+        /// <summary>
+        /// 把课程在班级中的答题记录标为已上传
+        /// </summary>
+        public bool UpdateUploaded(string examid, string classid)
+        {
+            SQLiteParameter[] parameters = {
+                    new SQLiteParameter("@examid", DbType.String),
+                    new SQLiteParameter("@classid", DbType.String)};
+            parameters[0].Value = examid;
+            parameters[1].Value = classid;
+            return DbHelperSQLite.ExecuteSql("update ExerciseHistory set upstatus='1' where upstatus='0' and examid=@examid and classid=@classid", parameters) > 0;
+        }
 		#endregion  ExtensionMethod
 	}
 }

@@ -1,0 +1,63 @@
+using System;
+using System.IO;
+using System.Linq;
+using Business;
+using Comm;
+using Model;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace TeacherTerminal.Tests
+{
+    /// <summary>
+    /// Local store, logs and the remembered password, through the code the program uses.
+    /// </summary>
+    public class CoreTests
+    {
+        static CoreTests()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tests.db"));
+        }
+
+        [Fact]
+        public void ErrorLogIsUnsyncedUntilMarkedUploaded()
+        {
+            string message = "test log " + Guid.NewGuid();
+            SysLog.Log("7", CommHelp.GetTime(), "CoreTests", message);
+
+            logModel stored = SysLog.getUnsyncLogs().Single(l => l.content.EndsWith(message));
+            Assert.Equal("7", stored.teacherID);
+
+            SysLog.setUploaded();
+            Assert.DoesNotContain(SysLog.getUnsyncLogs(), l => l.content.EndsWith(message));
+        }
+
+        [Fact]
+        public void QuestionFromServerIsStoredAndReadBack()
+        {
+            JObject reply = JObject.Parse(@"{""stat"":""0"",""data"":[{""id"":501,""topic"":""<p>1+1=?</p>"",""topic_html"":""<p>1+1=?</p>"",
+                ""knowledge_id"":""k1"",""knowledge_name"":""加法"",""topic_pic"":"""",""subject"":""加法"",""answer"":""B"",""html"":"""",
+                ""created"":""2026-01-02 03:04:05"",""question_type"":1,""difficulty_level"":2,""answer_num"":4,""fenlei"":""1"",
+                ""answer_biaozhun"":"""",""subQuestions"":[],""analysis"":[{""html"":""B"",""htmlAs"":""1+1=2""}]}]}");
+
+            new ExerciseBus().Add(reply, 90, 3);
+
+            ExerciseLisModelt question = new ExerciseBus().GetExer(90, 3).Single();
+            Assert.Equal(501, question.id);
+            Assert.Equal("B", question.answer);
+            Assert.Equal(4, question.answer_num);
+            Assert.Equal(2, question.difficulty_level);
+            Assert.Equal("1+1=2", question.analysisContent);
+        }
+
+        [Fact]
+        public void RememberedPasswordDecryptsToItself()
+        {
+            string cipher = Comm.secrity.EncryptUtils.DESEncrypt("秘密pass123", DESConfig.KEY, DESConfig.IV);
+            Assert.NotEqual("秘密pass123", cipher);
+            Assert.Equal("秘密pass123", Comm.secrity.EncryptUtils.DESDecrypt(cipher, DESConfig.KEY, DESConfig.IV));
+        }
+    }
+}
