@@ -22,6 +22,10 @@ namespace Business
         public void syncTeacherClassesAndStudents()
         {
             JObject reply = Post(APIUrl.syncTeacherClassesAndStudents, new ParameterObj { Key = "teacherId", Value = SysInfo.ID });
+            if (reply["stat"].ToString() != "0")
+            {
+                return;
+            }
             List<ClassListModel> classes = new List<ClassListModel>();
             foreach (JToken item in reply["data"])
             {
@@ -46,6 +50,10 @@ namespace Business
         public void UpdateExamList()
         {
             JObject reply = Post(APIUrl.UpdateExamList, new ParameterObj { Key = "teacherId", Value = SysInfo.ID });
+            if (reply["stat"].ToString() != "0")
+            {
+                return;
+            }
             CourseWaresBus courseWaresBus = new CourseWaresBus();
             List<ExamListModel> exams = new List<ExamListModel>();
             foreach (JToken item in reply["data"])

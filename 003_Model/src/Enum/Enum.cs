@@ -210,4 +210,37 @@ namespace Model.Enum
         /// </summary>
         竞技任务 = 6
     }
+
+    /// <summary>
+    /// 基站连接状态；各窗口用的中英文名指同一状态
+    /// </summary>
+    public enum Enum_TorteNixConnState
+    {
+        unknown = 0,
+        检测中 = 0,
+        Connected = 1,
+        已连接 = 1,
+        Ready = 1,
+        notConnected = 2,
+        未连接 = 2
+    }
+
+    /// <summary>
+    /// 绑定窗口状态栏显示的状态
+    /// </summary>
+    public enum Enum_DisplaySatate
+    {
+        normal,
+        others,
+        notConnected
+    }
+
+    /// <summary>
+    /// 绑定窗口当前的操作：全部签到或补签
+    /// </summary>
+    public enum Enum_DeviceBindWindow_CurrentMethod
+    {
+        bindStatus,
+        supplementStatus
+    }
 }

@@ -235,7 +235,7 @@ namespace TeacherTerminal
             maxHeight = this.Height;
             RePLSize();
 
-            LoadingForm.LoadingHandler.Show(this,(args) => {
+            Comm.LoadingForm.LoadingHandler.Show(this,(args) => {
                 args.Caption = "正在检测设备连接是否正常...";
                 args.Change();
                 // The loading callback blocks in 100 ms sleeps while the state is 检测中, so the

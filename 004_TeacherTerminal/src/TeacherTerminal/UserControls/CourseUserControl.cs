@@ -106,7 +106,7 @@ namespace TeacherTerminal.UserControls
 
             // The row text is the enum name written by ReloadCourse, so both sides must use the
             // same enum.
-            if (listViewCourse.Items[rowIndex].SubItems[FileOffline.Index].Text == Enum_CourseWares_Stat.已下载.ToString())
+            if (listViewCourse.Items[rowIndex].SubItems[FileOffline.Index].Text == Enum_CourseWares_Stat.Downloaded.ToString())
             {
                 cbutton.Text = "删除";
                 cbutton.Tag = rowIndex;
@@ -429,9 +429,9 @@ namespace TeacherTerminal.UserControls
                                         item1.SubItems.Add("False");
 
                                     if (object1.CourseWareDownLoaded)
-                                        item1.SubItems.Add(Enum_CourseWares_Stat.已下载.ToString());
+                                        item1.SubItems.Add(Enum_CourseWares_Stat.Downloaded.ToString());
                                     else
-                                        item1.SubItems.Add(Enum_CourseWares_Stat.未下载.ToString());
+                                        item1.SubItems.Add(Enum_CourseWares_Stat.NotDownLoad.ToString());
 
                                     item1.SubItems.Add("");
                                     item1.SubItems.Add("");

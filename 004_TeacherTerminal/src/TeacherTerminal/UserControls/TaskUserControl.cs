@@ -6,7 +6,6 @@ using Model;
 using Comm;
 using System.Drawing;
 using Model.Enum;
-using Model.Course;
 using Model.Task;
 using TeacherTerminal.Comm.LoadingForm;
 using Business;

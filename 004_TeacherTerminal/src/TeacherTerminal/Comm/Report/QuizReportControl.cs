@@ -250,7 +250,7 @@ namespace TeacherTerminal.Comm.Report
             // as AnswerCount, and it is the denominator of the correct rate.
             var studentAnswerCount = studentAndAnswer.FindAll(d => d.exerciseid == quizReportExercise.id).Count;
             double quizReportExerciseAnswerCount = 0;
-            if (questionType == Model.Enum.Enum_QuestionType.单选)
+            if (questionType == Model.Enum.Enum_QuestionType.单选题)
             {
                 // Options are taken from ChoiceAnswer starting at index 1, so answer_num must not
                 // exceed the highest index ChoiceAnswer provides.
@@ -269,7 +269,7 @@ namespace TeacherTerminal.Comm.Report
                     quizReportExercise.quizReportExerciseOption.Add(quizReportExerciseOption);
                 }
             }
-            else if (questionType == Model.Enum.Enum_QuestionType.多选)
+            else if (questionType == Model.Enum.Enum_QuestionType.多选题)
             {
                 for (int i = 1; i <= quizReportExercise.answer_num; i++)
                 {
@@ -287,7 +287,7 @@ namespace TeacherTerminal.Comm.Report
                 }
                 quizReportExerciseAnswerCount = studentAndAnswer.FindAll(d => d.exerciseid == quizReportExercise.id && d.answer == quizReportExercise.answer).Count;
             }
-            else if (questionType == Model.Enum.Enum_QuestionType.判断)
+            else if (questionType == Model.Enum.Enum_QuestionType.判断题)
             {
                 quizReportExercise.quizReportExerciseOption.Add(new QuizReportExerciseOption { Option = new Business.ExerciseBus().CheckAnswer[1], AnswerCount = studentAnswerCount });
                 quizReportExercise.quizReportExerciseOption.Add(new QuizReportExerciseOption { Option = new Business.ExerciseBus().CheckAnswer[2], AnswerCount = studentAnswerCount });

@@ -20,7 +20,7 @@ using TeacherTerminal.Comm.LoadingForm;
 
 namespace TeacherTerminal
 {
-    public partial class MainForm : BaseForm
+    public partial class HomeForm : BaseForm
     {
         /// <summary>
         /// Read once per form. initPage and picbox_next_Click multiply and divide by it, so it must
@@ -72,9 +72,14 @@ namespace TeacherTerminal
         public ImageButton cbUpdateOffline;
 
         public int SelectedCourseItemIndex = -1;
-        public MainForm()
+        public static HomeForm MainFormObject;
+        private int versionCheckState;
+
+        public HomeForm(int versionCheckState)
         {
             this.InitializeComponent();
+            this.versionCheckState = versionCheckState;
+            MainFormObject = this;
         }
 
         private void MainForm_Load(object sender, EventArgs e)
@@ -301,7 +306,7 @@ namespace TeacherTerminal
             customButton_File.EnabledImage = ilCustomButton.Images[4];
             customButton_File.HoverImage = ilCustomButton.Images[1];
             customButton_File.NormalImage = ilCustomButton.Images[0];
-            if (listViewCourse.Items[rowIndex].SubItems[FileOffline.Index].Text == Model.Enum.Enum_CourseWares_Stat.AlreadyDownload.ToString())
+            if (listViewCourse.Items[rowIndex].SubItems[FileOffline.Index].Text == Model.Enum.Enum_CourseWares_Stat.Downloaded.ToString())
             {
                 customButton_File.Text = "删除";
                 customButton_File.Tag = rowIndex;
@@ -655,11 +660,11 @@ namespace TeacherTerminal
 
                         if (course.CourseWareDownLoaded)
                         {
-                            listViewItem.SubItems.Add(Model.Enum.Enum_CourseWares_Stat.AlreadyDownload.ToString());
+                            listViewItem.SubItems.Add(Model.Enum.Enum_CourseWares_Stat.Downloaded.ToString());
                         }
                         else
                         {
-                            listViewItem.SubItems.Add(Model.Enum.Enum_CourseWares_Stat.NotDownload.ToString());
+                            listViewItem.SubItems.Add(Model.Enum.Enum_CourseWares_Stat.NotDownLoad.ToString());
                         }
 
 
@@ -1141,7 +1146,7 @@ namespace TeacherTerminal
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HomeForm));
             this.ilCustomButton = new System.Windows.Forms.ImageList(this.components);
             this.skinSplitContainer_content = new TeacherTerminal.Comm.SplitContainerEx();
             this.listViewStudent = new TeacherTerminal.Comm.ListViewEx();
@@ -1504,7 +1509,7 @@ namespace TeacherTerminal
             this.ClientSize = new System.Drawing.Size(1024, 667);
             this.Controls.Add(this.skinSplitContainer_content);
             this.Controls.Add(this.skinPanel_title);
-            this.Name = "MainForm";
+            this.Name = "HomeForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Main";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.MainForm_FormClosing);

@@ -1,0 +1,37 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace TeacherTerminal.Comm
+{
+    /// <summary>
+    /// 浏览器控件：加载本地页面、调用页面脚本、取得 IE 版本（写日志用）
+    /// </summary>
+    public class WebBrowserEx : WebBrowser
+    {
+        public string GetIEVersion()
+        {
+            try
+            {
+                return " IE:" + Version;
+            }
+            catch (Exception)
+            {
+                return " IE:unknown";
+            }
+        }
+
+        public void LoadFile(string path)
+        {
+            Navigate(new Uri(Path.GetFullPath(path)));
+        }
+
+        /// <summary>
+        /// 调用页面中的脚本函数；页面未加载时返回 null
+        /// </summary>
+        public object InvokeScript(string name, params object[] args)
+        {
+            return Document == null ? null : Document.InvokeScript(name, args);
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Net;
+
+namespace TeacherTerminal.Comm
+{
+    /// <summary>
+    /// 下载用的 WebClient
+    /// </summary>
+    public class WebClientEx : WebClient
+    {
+    }
+}
