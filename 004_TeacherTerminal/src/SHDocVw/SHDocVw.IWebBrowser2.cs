@@ -43,6 +43,34 @@ namespace SHDocVw {
     }
   }
 
+  // Completed here (stand-in, written from ExerciseWindow.WebbroswerZoom, the only caller):
+  // IWebBrowser, OLECMDID and WebBrowser. Under Mono the browser has no COM object behind
+  // ActiveXInstance, so the cast/ExecWB fails and the caller's catch blocks take over.
+
+  /// <summary>
+  /// Base of IWebBrowserApp. None of its members is called, so none is declared.
+  /// </summary>
+  public interface IWebBrowser {
+  }
+
+  /// <summary>
+  /// The type ExerciseWindow casts WebBrowser.ActiveXInstance to before calling ExecWB. It shares
+  /// IWebBrowser2's Guid, as a coclass's interface does.
+  /// </summary>
+  [Guid("D30C1661-CDAF-11D0-8A3E-00C04FC9E26E")]
+  [TypeIdentifier()]
+  [ComImport()]
+  public interface WebBrowser : IWebBrowser2 {
+  }
+
+  /// <summary>
+  /// Only the command ExerciseWindow sends (optical zoom, 63). Passed to COM as a plain integer.
+  /// </summary>
+  [TypeIdentifier("eab22ac0-30c1-11cf-a7eb-0000c05bae0b", "SHDocVw.OLECMDID")]
+  public enum OLECMDID {
+    OLECMDID_OPTICAL_ZOOM = 63
+  }
+
   /// <summary>
   /// The values are passed to COM as plain integers, so they must not be renumbered.
   /// </summary>

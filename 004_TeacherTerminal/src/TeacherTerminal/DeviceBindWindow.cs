@@ -793,6 +793,16 @@ namespace TeacherTerminal
         /// 窗体的句柄
         /// </summary>
         /// <returns></returns>
+        public void CreateVote()
+        {
+            HomeForm.MainFormObject.Sin.KeyStatus += Sin_KeyStatus;
+        }
+
+        public void RemoveVote()
+        {
+            HomeForm.MainFormObject.Sin.KeyStatus -= Sin_KeyStatus;
+        }
+
         public string IDNUM()
         {
             // Reading Handle creates the window handle if it does not exist yet. The main form

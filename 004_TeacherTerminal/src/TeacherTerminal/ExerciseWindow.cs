@@ -216,6 +216,18 @@ namespace TeacherTerminal
         /// The window handle as text identifies this form to HomeForm; reading Handle creates the
         /// handle if needed.
         /// </summary>
+        public void CreateVote()
+        {
+            HomeForm.MainFormObject.Cho.KeyStatus += SDKConnCho_KeyStatus;
+            HomeForm.MainFormObject.Req.ChairControl += Req_ChairControl;
+        }
+
+        public void RemoveVote()
+        {
+            HomeForm.MainFormObject.Cho.KeyStatus -= SDKConnCho_KeyStatus;
+            HomeForm.MainFormObject.Req.ChairControl -= Req_ChairControl;
+        }
+
         public string IDNUM()
         {
             return this.Handle.ToString();

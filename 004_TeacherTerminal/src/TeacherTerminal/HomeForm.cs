@@ -16,6 +16,8 @@ using System.Linq.Expressions;
 using System.Net.NetworkInformation;
 using TeacherTerminal.Comm;
 using TeacherTerminal.Comm.LoadingForm;
+using Model.Enum;
+using TorteNix;
 
 
 namespace TeacherTerminal
@@ -75,6 +77,16 @@ namespace TeacherTerminal
         public static HomeForm MainFormObject;
         private int versionCheckState;
 
+        // 基站（答题器）：连接、签到、答题、教师遥控；事件交给当前激活的答题器窗口
+        public Enum_TorteNixConnState TorteNixConnState = Enum_TorteNixConnState.unknown;
+        public List<int> LstBaseConnectOK = new List<int>();
+        public SignIn Sin;
+        public Choice Cho;
+        public ChairRequest Req;
+        public Dictionary<string, ITorteNix> TorteNixForms = new Dictionary<string, ITorteNix>();
+        private BaseConnection baseConnection;
+        private string activeTorteNixForm;
+
         public HomeForm(int versionCheckState)
         {
             this.InitializeComponent();
@@ -85,6 +97,7 @@ namespace TeacherTerminal
         private void MainForm_Load(object sender, EventArgs e)
         {
             SysInfo.init();
+            OpenBaseConnection();
             BackgroundWorker bg = new BackgroundWorker();
             this.WindowState = FormWindowState.Maximized;
 
@@ -263,7 +276,69 @@ namespace TeacherTerminal
         {
             // currentTeacherClass stays null until a class has been selected.
             var deviceBindWindow = new DeviceBindWindow(currentTeacherClass.ClassID);
+            TorteNixForms.Add(deviceBindWindow.IDNUM(), deviceBindWindow);
             deviceBindWindow.ShowDialog();
+        }
+
+        /// <summary>
+        /// 打开基站，签到、答题和遥控对象都经由它
+        /// </summary>
+        private void OpenBaseConnection()
+        {
+            baseConnection = new BaseConnection();
+            baseConnection.BaseOnLine += (baseId, baseState) =>
+            {
+                LstBaseConnectOK.Remove(baseId);
+                if (baseState == 1)
+                {
+                    LstBaseConnectOK.Add(baseId);
+                }
+                TorteNixConnState = LstBaseConnectOK.Count > 0 ? Enum_TorteNixConnState.Connected : Enum_TorteNixConnState.notConnected;
+            };
+            Sin = new SignIn(baseConnection);
+            Cho = new Choice(baseConnection);
+            Req = new ChairRequest(baseConnection);
+            baseConnection.Open(ConfigHelp.GetValue("KeypadPort").SafeToInt());
+        }
+
+        /// <summary>
+        /// 答题器事件从原来激活的窗口移到现在激活的窗口
+        /// </summary>
+        public void ActiveChanged(string idnum)
+        {
+            if (idnum == activeTorteNixForm || !TorteNixForms.ContainsKey(idnum))
+            {
+                return;
+            }
+            if (activeTorteNixForm != null && TorteNixForms.ContainsKey(activeTorteNixForm))
+            {
+                TorteNixForms[activeTorteNixForm].RemoveVote();
+            }
+            activeTorteNixForm = idnum;
+            TorteNixForms[idnum].CreateVote();
+        }
+
+        /// <summary>
+        /// 激活的答题器窗口关闭：取下它的事件并注销它
+        /// </summary>
+        public void RemoveTorteNixEventForActivedForm()
+        {
+            if (activeTorteNixForm != null && TorteNixForms.ContainsKey(activeTorteNixForm))
+            {
+                TorteNixForms[activeTorteNixForm].RemoveVote();
+                TorteNixForms.Remove(activeTorteNixForm);
+            }
+            activeTorteNixForm = null;
+        }
+
+        /// <summary>
+        /// 绑定后重新读取本地的班级学生
+        /// </summary>
+        public void BindStudentSuccess()
+        {
+            int selectIndex = comboBoxClass.SelectedIndex;
+            BindClassCombox(new ClassExamBus(), false);
+            comboBoxClass.SelectedIndex = selectIndex;
         }
 
         public void listViewCourse_BindButton(int rowIndex, bool rowEnabled = true)

@@ -64,6 +64,16 @@ namespace TeacherTerminal
         {
             return this.Name;
         }
+        public void CreateVote()
+        {
+            HomeForm.MainFormObject.Req.ChairControl += Req_ChairControl;
+        }
+
+        public void RemoveVote()
+        {
+            HomeForm.MainFormObject.Req.ChairControl -= Req_ChairControl;
+        }
+
         public string IDNUM()
         {
             return this.Handle.ToString();

@@ -6,7 +6,8 @@ using System.Windows.Forms;
 namespace TeacherTerminal.Comm
 {
     /// <summary>
-    /// 单元格里可放控件的 ListView。控件跟着它所在的行移动（滚动、列宽、排序），
+    /// 单元格里可放控件的 ListView。控件放在列表的父容器里、盖在单元格上（列表自己的子窗口
+    /// 会被 Mono 画列表项的内部窗口挡住），跟着它所在的行移动（滚动、列宽、排序），
     /// 行被移除（如 Items.Clear）时控件也被移除。点列头按该列排序（IsSort）。
     /// </summary>
     public class ListViewEx : ListView
@@ -41,7 +42,7 @@ namespace TeacherTerminal.Comm
                 RemoveEmbeddedControl(old);
             }
             embeddedControls.Add(new EmbeddedControl { Control = c, Column = col, Item = Items[row] });
-            Controls.Add(c);
+            (Parent ?? this).Controls.Add(c);
             LayoutEmbeddedControls();
             layoutTimer.Start();
         }
@@ -55,7 +56,10 @@ namespace TeacherTerminal.Comm
         public void RemoveEmbeddedControl(Control c)
         {
             embeddedControls.RemoveAll(e => e.Control == c);
-            Controls.Remove(c);
+            if (c.Parent != null)
+            {
+                c.Parent.Controls.Remove(c);
+            }
             c.Dispose();
         }
 
@@ -69,6 +73,7 @@ namespace TeacherTerminal.Comm
 
         private void LayoutEmbeddedControls()
         {
+            int top = Items.Count > 0 ? Items[TopItem == null ? 0 : TopItem.Index].Bounds.Top : 0;
             foreach (EmbeddedControl ec in embeddedControls.ToList())
             {
                 if (ec.Item.ListView != this)
@@ -81,7 +86,11 @@ namespace TeacherTerminal.Comm
                 {
                     cell.Width = Columns[0].Width;
                 }
-                bool visible = cell.Width > 0 && cell.Bottom > HeaderHeight() && cell.Top < ClientSize.Height;
+                bool visible = Visible && cell.Width > 0 && cell.Top >= top && cell.Bottom <= ClientSize.Height;
+                if (ec.Control.Parent != this && ec.Control.Parent != null)
+                {
+                    cell.Location = ec.Control.Parent.PointToClient(PointToScreen(cell.Location));
+                }
                 if (ec.Control.Bounds != cell)
                 {
                     ec.Control.Bounds = cell;
@@ -96,11 +105,6 @@ namespace TeacherTerminal.Comm
             {
                 layoutTimer.Stop();
             }
-        }
-
-        private int HeaderHeight()
-        {
-            return Items.Count > 0 && View == View.Details ? Items[TopItem == null ? 0 : TopItem.Index].Bounds.Top : 0;
         }
 
         protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
@@ -138,6 +142,10 @@ namespace TeacherTerminal.Comm
             if (disposing)
             {
                 layoutTimer.Dispose();
+                foreach (EmbeddedControl ec in embeddedControls.ToList())
+                {
+                    RemoveEmbeddedControl(ec.Control);
+                }
             }
             base.Dispose(disposing);
         }
