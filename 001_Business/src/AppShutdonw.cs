@@ -11,7 +11,7 @@ namespace Business
     public class AppShutdonw
     {
         /// <summary>
-        /// Returns true only when online and both tasks finish without throwing; offline or any
+        /// Returns true only when online and the upload and the marking finish without throwing; offline or any
         /// failure gives false.
         /// </summary>
         public bool shutdown()
@@ -23,11 +23,11 @@ namespace Business
             {
                 if (HttpRequestHelp.isOnline())
                 {
+                    // The logs are marked uploaded only after the upload loop has sent them.
                     var taskArray=new List<Task>(){
-                        Task.Factory.StartNew(actionUploadLogBegin),
-                        Task.Factory.StartNew(actionSetLogUploaded)
+                        Task.Factory.StartNew(() => { actionUploadLogBegin(); actionSetLogUploaded(); })
                     }.ToArray();
-                    // A throw inside either task surfaces here as an AggregateException and is
+                    // A throw inside the task surfaces here as an AggregateException and is
                     // logged by the catch below.
                     Task.WaitAll(taskArray);
                     return true;

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using Business;
 using Comm;
@@ -16,11 +15,6 @@ namespace TeacherTerminal.Tests
     /// </summary>
     public class CoreTests
     {
-        static CoreTests()
-        {
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tests.db"));
-        }
-
         [Fact]
         public void ErrorLogIsUnsyncedUntilMarkedUploaded()
         {

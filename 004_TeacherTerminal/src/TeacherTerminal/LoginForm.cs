@@ -131,11 +131,6 @@ namespace TeacherTerminal
             string userName = txtName.Text.Trim();
             string password = txtPwd.Text.Trim();
             EnabledControl(false);
-            if (RememberLoginInfo.ToLower() == "true")
-            {
-                ConfigHelp.SetValue("UserName", userName);
-                ConfigHelp.SetValue("Password", global::Comm.secrity.EncryptUtils.DESEncrypt(password, DESConfig.KEY, DESConfig.IV));
-            }
             ConfigHelp.SetValue("RememberLoginInfo", RememberLoginInfo);
             if (HttpRequestHelp.isOnline())
             {
@@ -163,6 +158,7 @@ namespace TeacherTerminal
                         CommHelp.ShowInfo("未能获取到本地教师必要信息！");
                         return;
                     }
+                    RememberLogin(userName, password);
                     SysInfo.ID = teacher.id.ToString();
                     SysInfo.TeacherName = teacher.TeacherName;
                     SysInfo.UserName = userName;
@@ -178,6 +174,18 @@ namespace TeacherTerminal
         }
 
 
+
+        /// <summary>
+        /// 登录成功后才记住登录名和密码（离线登录时与之比对）
+        /// </summary>
+        private void RememberLogin(string userName, string password)
+        {
+            if (RememberLoginInfo.ToLower() == "true")
+            {
+                ConfigHelp.SetValue("UserName", userName);
+                ConfigHelp.SetValue("Password", global::Comm.secrity.EncryptUtils.DESEncrypt(password, DESConfig.KEY, DESConfig.IV));
+            }
+        }
 
         private void pb_Remember_Click(object sender, EventArgs e)
         {
@@ -230,6 +238,7 @@ namespace TeacherTerminal
                         SysInfo.ClassList.Add(model);
                     }
 
+                    RememberLogin(userName, password);
                     RequestBehaviorLog.TLogingLog();
                     new TeacherBus().AddTeacher(SysInfo.UserName, SysInfo.ID, SysInfo.TeacherName);
                     verify = true;
