@@ -49,9 +49,9 @@ namespace TeacherTerminal.Tests
         [Fact]
         public void RememberedPasswordDecryptsToItself()
         {
-            string cipher = Comm.secrity.EncryptUtils.DESEncrypt("秘密pass123", DESConfig.KEY, DESConfig.IV);
+            string cipher = global::Comm.secrity.EncryptUtils.DESEncrypt("秘密pass123", DESConfig.KEY, DESConfig.IV);
             Assert.NotEqual("秘密pass123", cipher);
-            Assert.Equal("秘密pass123", Comm.secrity.EncryptUtils.DESDecrypt(cipher, DESConfig.KEY, DESConfig.IV));
+            Assert.Equal("秘密pass123", global::Comm.secrity.EncryptUtils.DESDecrypt(cipher, DESConfig.KEY, DESConfig.IV));
         }
     }
 }

@@ -864,14 +864,15 @@ namespace TeacherTerminal
                                 downloadOfflineUrl = DownImage(courseId, exerciseId, imgs, downloadOfflineUrl);
 
 
-                                // Images inside sub-questions are collected along with the main
-                                // topic's images. All of them go under the same exercise folder.
+                                // Images inside sub-questions go under each sub-question's own
+                                // folder, where the question page looks for them.
                                 if (jsonObject["data"][0]["subQuestions"].ToString() != "" && jsonObject["data"][0]["subQuestions"].Count() > 0)
                                 {
                                     foreach (JToken item in jsonObject["data"][0]["subQuestions"])
                                     {
                                         string[] imgs2 = CommHelp.GetHtmlImageUrlList(item["topic"].ToString().Replace(@"\", ""));
-                                        downloadOfflineUrl = DownImage(courseId, exerciseId, imgs2, downloadOfflineUrl);
+                                        Directory.CreateDirectory(courseDir + "\\" + item["id"]);
+                                        downloadOfflineUrl = DownImage(courseId, item["id"].ToString(), imgs2, downloadOfflineUrl);
                                     }
                                 }
 

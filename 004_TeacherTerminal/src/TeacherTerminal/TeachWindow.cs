@@ -191,6 +191,7 @@ namespace TeacherTerminal
                         listViewCourseWare.Items.Add(lvi);
                     }
                     listViewCourseWare.EndUpdate();
+                    LoadMediaPlayer();
                 }
             }
             catch (Exception ex)
@@ -225,7 +226,7 @@ namespace TeacherTerminal
                         }
                         else if (ext == ".ppt" || ext == ".pptx")
                         {
-                            PlayPPTWindow pptw = new PlayPPTWindow(selectedFileUrl);
+                            PlayPPTWindow pptw = new PlayPPTWindow(path);
                             HomeForm.MainFormObject.TorteNixForms.Add(pptw.IDNUM(), pptw);
                             pptw.Show();
                         }
@@ -427,7 +428,7 @@ namespace TeacherTerminal
             bool haveMp3 = false;
             foreach (ListViewItem item in listViewCourseWare.Items)
             {
-                if (Path.GetExtension(item.Text).ToLower() == ".mp3")
+                if (Path.GetExtension(item.SubItems[CourseWareUrl.Index].Text).ToLower() == ".mp3")
                 {
                     haveMp3 = true;
                     break;

@@ -9,6 +9,17 @@ namespace TeacherTerminal.Comm
     /// </summary>
     public class WebBrowserEx : WebBrowser
     {
+        private string documentText;
+
+        /// <summary>
+        /// 页面 HTML；取值时给出最后设置的 HTML（Mono 的 WebBrowser 没有浏览器内核，取不回页面）
+        /// </summary>
+        public new string DocumentText
+        {
+            get { return documentText ?? base.DocumentText; }
+            set { documentText = value; base.DocumentText = value; }
+        }
+
         public string GetIEVersion()
         {
             try
