@@ -36,9 +36,9 @@ namespace TeacherTerminal.Tests
                 ""created"":""2026-01-02 03:04:05"",""question_type"":1,""difficulty_level"":2,""answer_num"":4,""fenlei"":""1"",
                 ""answer_biaozhun"":"""",""subQuestions"":[],""analysis"":[{""html"":""B"",""htmlAs"":""1+1=2""}]}]}");
 
-            new ExerciseBus().Add(reply, 90, 3);
+            new ExerciseBus().Add(reply, 9090, 99);
 
-            ExerciseLisModelt question = new ExerciseBus().GetExer(90, 3).Single();
+            ExerciseLisModelt question = new ExerciseBus().GetExer(9090, 99).Single();
             Assert.Equal(501, question.id);
             Assert.Equal("B", question.answer);
             Assert.Equal(4, question.answer_num);

@@ -36,7 +36,7 @@ namespace TeacherTerminal.Tests
             List<ClassListModel> classes = bus.GetTeacherClassesFromLocal("7");
             Assert.Equal(new[] { "3", "5" }, classes.Select(c => c.ClassID));
             Assert.Equal(7, classes[0].teacherid);
-            Assert.Contains(classes[0].StudentCollection, s => s.StudentID == "1001" && s.hid == "12");
+            Assert.Equal(new[] { "1001", "1002", "1003", "1004", "1005" }, classes[0].StudentCollection.Select(s => s.StudentID));
 
             List<CoursesModel> courses = bus.GetClassCourse("5", bus.GetExamList("7"));
             Assert.Equal(new[] { "90", "91" }, courses.Select(c => c.CourseID).OrderBy(id => id));
