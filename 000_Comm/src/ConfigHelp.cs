@@ -1,9 +1,11 @@
+using System;
 using System.Configuration;
+using System.Xml;
 
 namespace Comm
 {
     /// <summary>
-    /// 读写程序配置文件的 appSettings
+    /// 读写程序配置文件的 appSettings（只改该项，文件其余内容原样保留）
     /// </summary>
     public static class ConfigHelp
     {
@@ -14,16 +16,25 @@ namespace Comm
 
         public static void SetValue(string key, string value)
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            if (config.AppSettings.Settings[key] == null)
+            string file = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            XmlDocument doc = new XmlDocument();
+            doc.PreserveWhitespace = true;
+            doc.Load(file);
+            XmlElement settings = (XmlElement)doc.SelectSingleNode("/configuration/appSettings");
+            if (settings == null)
             {
-                config.AppSettings.Settings.Add(key, value);
+                settings = doc.CreateElement("appSettings");
+                doc.DocumentElement.PrependChild(settings);
             }
-            else
+            XmlElement item = (XmlElement)settings.SelectSingleNode("add[@key='" + key + "']");
+            if (item == null)
             {
-                config.AppSettings.Settings[key].Value = value;
+                item = doc.CreateElement("add");
+                item.SetAttribute("key", key);
+                settings.AppendChild(item);
             }
-            config.Save(ConfigurationSaveMode.Modified);
+            item.SetAttribute("value", value);
+            doc.Save(file);
             ConfigurationManager.RefreshSection("appSettings");
         }
     }

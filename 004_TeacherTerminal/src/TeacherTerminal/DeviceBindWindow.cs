@@ -789,10 +789,6 @@ namespace TeacherTerminal
             SDKConn_SDKVoteEvt(item);
         }
 
-        /// <summary>
-        /// 窗体的句柄
-        /// </summary>
-        /// <returns></returns>
         public void CreateVote()
         {
             HomeForm.MainFormObject.Sin.KeyStatus += Sin_KeyStatus;
@@ -803,6 +799,10 @@ namespace TeacherTerminal
             HomeForm.MainFormObject.Sin.KeyStatus -= Sin_KeyStatus;
         }
 
+        /// <summary>
+        /// 窗体的句柄
+        /// </summary>
+        /// <returns></returns>
         public string IDNUM()
         {
             // Reading Handle creates the window handle if it does not exist yet. The main form

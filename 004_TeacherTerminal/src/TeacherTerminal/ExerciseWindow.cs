@@ -212,10 +212,6 @@ namespace TeacherTerminal
             return this.Name;
         }
 
-        /// <summary>
-        /// The window handle as text identifies this form to HomeForm; reading Handle creates the
-        /// handle if needed.
-        /// </summary>
         public void CreateVote()
         {
             HomeForm.MainFormObject.Cho.KeyStatus += SDKConnCho_KeyStatus;
@@ -228,6 +224,10 @@ namespace TeacherTerminal
             HomeForm.MainFormObject.Req.ChairControl -= Req_ChairControl;
         }
 
+        /// <summary>
+        /// The window handle as text identifies this form to HomeForm; reading Handle creates the
+        /// handle if needed.
+        /// </summary>
         public string IDNUM()
         {
             return this.Handle.ToString();

@@ -112,7 +112,7 @@ namespace System.Windows.Forms
             base.OnPaint(pe);
             if (!string.IsNullOrEmpty(Text))
             {
-                TextRenderer.DrawText(pe.Graphics, Text, Font, ClientRectangle, ForeColor,
+                TextRenderer.DrawText(pe.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
                     TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
             }
         }

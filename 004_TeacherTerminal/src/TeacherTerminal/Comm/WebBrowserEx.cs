@@ -34,7 +34,26 @@ namespace TeacherTerminal.Comm
 
         public void LoadFile(string path)
         {
-            Navigate(new Uri(Path.GetFullPath(path)));
+            Uri uri = new Uri(Path.GetFullPath(path));
+            Navigate(uri);
+            // Mono 的 WebBrowser 没有浏览器内核，不加载页面也不报告完成：这里照常报告完成，
+            // 让等待页面的一方（报告）继续；页面的脚本调用因没有文档而不执行
+            if (!HasEngine())
+            {
+                OnDocumentCompleted(new WebBrowserDocumentCompletedEventArgs(uri));
+            }
+        }
+
+        private bool HasEngine()
+        {
+            try
+            {
+                return ActiveXInstance != null;
+            }
+            catch (NotSupportedException)
+            {
+                return false;
+            }
         }
 
         /// <summary>

@@ -57,6 +57,7 @@ namespace TeacherTerminal.Comm.ARLib
             {
                 this.flPanel.Controls.Remove(arc);
                 this.ARControls.Remove(id);
+                arc.StudentDispose();
             }
             arc = new ARControl(name, result, isShowResult);
             this.flPanel.Controls.Add(arc);
@@ -110,7 +111,12 @@ namespace TeacherTerminal.Comm.ARLib
         /// </summary>
         public void ClearARs()
         {
-            // The dictionary and the panel are both cleared, so ARCount returns to zero.
+            // The dictionary and the panel are both cleared, so ARCount returns to zero. The
+            // removed tiles are disposed, so no paint reaches a tile without a parent.
+            foreach (ARControl arc in ARControls.Values)
+            {
+                arc.StudentDispose();
+            }
             ARControls.Clear();
             this.flPanel.Controls.Clear();
             this.flPanel.Refresh();
