@@ -35,6 +35,18 @@ namespace TeacherTerminal.Tests
             return bus.GetClassCourse("6", bus.GetExamList("8")).Single(c => c.CourseID == "92");
         }
 
+        /// <summary>
+        /// A fresh lesson in which 3001 pressed A then D, and 3002 pressed B, as the window stores them.
+        /// </summary>
+        private static void StoreAnswers()
+        {
+            ClassListModel teacherClass;
+            Lesson(out teacherClass);
+            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3001", "A", "3", "6", 0, "0");
+            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3001", "D", "4", "6", 0, "0");
+            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3002", "B", "5", "6", 0, "0");
+        }
+
         [Fact]
         public void KeypadAnswersAreShownStoredAndStoppedByTheRemote()
         {
@@ -79,11 +91,7 @@ namespace TeacherTerminal.Tests
         [Fact]
         public void ReportCountsEachStudentsLastAnswer()
         {
-            ClassListModel teacherClass;
-            Lesson(out teacherClass);
-            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3001", "A", "3", "6", 0, "0");
-            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3001", "D", "4", "6", 0, "0");
-            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3002", "B", "5", "6", 0, "0");
+            StoreAnswers();
 
             QuizReportExercise exercise = new QuizReportExercise { id = 521, answer = "D", answer_num = 4, question_type = "1" };
             new QuizReportControl().AddExerciseOption(exercise, ExerciseHistoryBus.getStudentAndAnswer("92", "6"));
@@ -96,11 +104,7 @@ namespace TeacherTerminal.Tests
         [Fact]
         public void UploadSendsTheLastAnswersAndMarksThemUploaded()
         {
-            ClassListModel teacherClass;
-            Lesson(out teacherClass);
-            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3001", "A", "3", "6", 0, "0");
-            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3001", "D", "4", "6", 0, "0");
-            ExerciseHistoryBus.AddExerciseHistory("92", "521", "3002", "B", "5", "6", 0, "0");
+            StoreAnswers();
             Assert.Contains(ExerciseHistoryBus.GetUnUploadResultList("8"), h => h.examid == 92 && h.classid == 6);
 
             ExamModel exam = ClassExamBus.CreateUploadExamModel("92", "6");

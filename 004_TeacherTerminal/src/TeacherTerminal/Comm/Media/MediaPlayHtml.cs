@@ -30,8 +30,12 @@ namespace TeacherTerminal.Comm.Media
             sb.AppendLine("</object>");
             sb.AppendLine("<script type=\"text/javascript\">");
             sb.AppendLine($"var {id} = document.getElementById('{id}');");
+            // One mediaPlay serves both calls: with a file name it loads that file first.
             sb.AppendLine("function mediaPlay(fileName) {");
-            sb.AppendLine($" {id}.Filename = fileName;");
+            sb.AppendLine(" if (fileName) {");
+            sb.AppendLine($"  {id}.Filename = fileName;");
+            sb.AppendLine(" }");
+            sb.AppendLine($" {id}.play();");
             sb.AppendLine("}");
 
             sb.AppendLine("function mediaPause() {");
@@ -40,10 +44,6 @@ namespace TeacherTerminal.Comm.Media
 
             sb.AppendLine("function mediaClose() {");
             sb.AppendLine($" {id}.stop();");
-            sb.AppendLine("}");
-
-            sb.AppendLine("function mediaPlay() {");
-            sb.AppendLine($" {id}.play();");
             sb.AppendLine("}");
 
             sb.AppendLine("</script>");
