@@ -94,12 +94,12 @@ namespace TeacherTerminal.Comm
                 if (ec.Control.Bounds != cell)
                 {
                     ec.Control.Bounds = cell;
+                    ec.Control.BringToFront();
                 }
                 if (ec.Control.Visible != visible)
                 {
                     ec.Control.Visible = visible;
                 }
-                ec.Control.BringToFront();
             }
             if (embeddedControls.Count == 0)
             {
