@@ -182,6 +182,9 @@ namespace TeacherTerminal
                 System.Threading.Thread.Sleep(1000);
                 args.Execute(t =>
                 {
+                    // Mono finalizes the forms still open during the exit, after their fonts and
+                    // images, and their Dispose(false) then throws; they hold nothing to release.
+                    foreach (Form form in Application.OpenForms) GC.SuppressFinalize(form);
                     Environment.Exit(0);
                 });
             });

@@ -21,7 +21,7 @@ namespace TeacherTerminal.Comm.LoadingForm
             var frm = new CustomLoadingForm(this.Style) { Execute = action };
             // ShowDialog blocks the calling thread until the dialog closes, so Load returns only
             // after the wait form is dismissed.
-            frm.ShowDialog(owner);
+            using (frm) frm.ShowDialog(owner);
         }
 
         public static void Show(Form owner, Action<LoadingArgs> action)
@@ -49,7 +49,7 @@ namespace TeacherTerminal.Comm.LoadingForm
         {
             var frm = new CustomLoadingForm(this.Style) { Execute = action };
             // A UserControl can own the dialog because ShowDialog accepts any IWin32Window.
-            frm.ShowDialog(owner);
+            using (frm) frm.ShowDialog(owner);
         }
 
         public static void Show(Form owner, LoadingStyle style, Action<LoadingArgs> action)
