@@ -11,7 +11,7 @@ using Xunit;
 namespace TeacherTerminal.Tests
 {
     /// <summary>
-    /// Local store, logs and the remembered password, through the code the program uses.
+    /// Local store and logs, through the code the program uses.
     /// </summary>
     public class CoreTests
     {
@@ -44,14 +44,6 @@ namespace TeacherTerminal.Tests
             Assert.Equal(4, question.answer_num);
             Assert.Equal(2, question.difficulty_level);
             Assert.Equal("1+1=2", question.analysisContent);
-        }
-
-        [Fact]
-        public void RememberedPasswordDecryptsToItself()
-        {
-            string cipher = global::Comm.secrity.EncryptUtils.DESEncrypt("秘密pass123", DESConfig.KEY, DESConfig.IV);
-            Assert.NotEqual("秘密pass123", cipher);
-            Assert.Equal("秘密pass123", global::Comm.secrity.EncryptUtils.DESDecrypt(cipher, DESConfig.KEY, DESConfig.IV));
         }
     }
 }

@@ -1,10 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using System.Xml;
 using Business;
 using Comm;
 using Model;
 using Xunit;
+using static TeacherTerminal.Tests.UiHelp;
 
 namespace TeacherTerminal.Tests
 {
@@ -13,6 +17,71 @@ namespace TeacherTerminal.Tests
     /// </summary>
     public class HomeTests
     {
+        [Fact]
+        public void OnlineLoginFillsSysInfoAndStoresTheTeacherOnlyWithTheRightPassword()
+        {
+            new TeacherBus().AddTeacher("teacher2", "0", "stored earlier");
+            SysInfo.ID = "";
+            SysInfo.TeacherName = "";
+            HomeForm before = HomeForm.MainFormObject;
+            using (LoginForm login = new LoginForm())
+            {
+                try
+                {
+                    // a handle for the login thread to report back to, without the form's Load
+                    IntPtr handle = login.Handle;
+                    Control button = Field<Control>(login, "btnLogin");
+                    AnsweringMessageBoxes(() =>
+                    {
+                        Field<TextBox>(login, "txtName").Text = "teacher2";
+                        Field<TextBox>(login, "txtPwd").Text = "123456";
+                        Call(login, "btnLogin_Click", null, EventArgs.Empty);
+                        WaitFor(() => button.Enabled);
+                        Assert.Equal("", SysInfo.ID);
+                        Assert.Equal("", SysInfo.TeacherName);
+                        Assert.Equal(0, new TeacherBus().GetTeacherByUserName("teacher2").id);
+
+                        Field<TextBox>(login, "txtPwd").Text = "654321";
+                        Call(login, "btnLogin_Click", null, EventArgs.Empty);
+                        WaitFor(() => HomeForm.MainFormObject != before && HomeForm.MainFormObject.comboBoxClass.Items.Count > 0, 10000);
+                    });
+                    Assert.Equal("8", SysInfo.ID);
+                    Assert.Equal("李老师", SysInfo.TeacherName);
+                    Teachers stored = new TeacherBus().GetTeacherByUserName("teacher2");
+                    Assert.Equal(8, stored.id);
+                    Assert.Equal("李老师", stored.TeacherName);
+                }
+                finally
+                {
+                    if (HomeForm.MainFormObject != before)
+                    {
+                        CloseHome(HomeForm.MainFormObject);
+                    }
+                }
+            }
+        }
+
+        [Fact]
+        public void VersionCheckAtStartIsTrueOnlyWhenThePlatformIsNewer()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "update.config");
+            string local = File.ReadAllText(file);
+            try
+            {
+                Assert.False(HttpRequestHelp.IsHaveNewVersion());
+
+                XmlDocument older = new XmlDocument();
+                older.Load(file);
+                older.DocumentElement.SetAttribute("version", "0.9");
+                older.Save(file);
+                Assert.True(HttpRequestHelp.IsHaveNewVersion());
+            }
+            finally
+            {
+                File.WriteAllText(file, local);
+            }
+        }
+
         [Fact]
         public void OfflineLoginFindsTheTeacherStoredAtAnEarlierLogin()
         {

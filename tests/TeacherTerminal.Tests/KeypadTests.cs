@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Business;
 using Model;
 using Model.Enum;
+using AxDSOFramer;
 using Xunit;
 using static TeacherTerminal.Tests.UiHelp;
 
@@ -12,7 +14,8 @@ namespace TeacherTerminal.Tests
 {
     /// <summary>
     /// Keypad binding: the home window opens the base station (stand-in, fed over its port) and hands
-    /// the presses to the active binding window; the bindings go to the platform and come back.
+    /// the presses to the active binding window; the bindings go to the platform and come back. The
+    /// teacher's remote pages the active slideshow.
     /// </summary>
     public class KeypadTests
     {
@@ -52,6 +55,37 @@ namespace TeacherTerminal.Tests
             Assert.Equal("41", bound["2001"]);
             new ClassExamBus().syncTeacherClassesAndStudents();
             Assert.Equal("41", StudentsBus.getBindStudentsOfClass(5).Single(s => s.StudentID == "2001").hid);
+        }
+
+        [Fact]
+        public void TeachersRemoteTurnsTheActiveSlideshowForwardAndBack()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "slides.ppt");
+            File.WriteAllText(file, "x");
+            HomeForm home = OpenHome();
+            try
+            {
+                using (PlayPPTWindow slideshow = new PlayPPTWindow(file))
+                {
+                    home.TorteNixForms.Add(slideshow.IDNUM(), slideshow);
+                    slideshow.Show();
+                    AxFramerControl framer = Field<AxFramerControl>(slideshow, "axFramerControl1");
+                    // the start timer's F5 goes back to the first page
+                    WaitFor(() => false, 1000);
+                    home.ActiveChanged(slideshow.IDNUM());
+
+                    Press("chair 1 8", "chair 1 8");
+                    WaitFor(() => framer.Page == 3);
+                    Assert.Equal(3, framer.Page);
+                    Press("chair 1 2");
+                    WaitFor(() => framer.Page == 2);
+                    Assert.Equal(2, framer.Page);
+                }
+            }
+            finally
+            {
+                CloseHome(home);
+            }
         }
     }
 }
