@@ -23,9 +23,10 @@ namespace Business
             {
                 if (HttpRequestHelp.isOnline())
                 {
-                    // The logs are marked uploaded only after the upload loop has sent them.
+                    // The logs are marked uploaded only after the upload loop has sent them, and
+                    // only those it sent.
                     var taskArray=new List<Task>(){
-                        Task.Factory.StartNew(() => { actionUploadLogBegin(); actionSetLogUploaded(); })
+                        Task.Factory.StartNew(() => { var logs = SysLog.getUnsyncLogs(); actionUploadLogBegin(logs); actionSetLogUploaded(logs); })
                     }.ToArray();
                     // A throw inside the task surfaces here as an AggregateException and is
                     // logged by the catch below.
@@ -40,9 +41,9 @@ namespace Business
             return false;
         }
 
-        private static Action actionUploadLogBegin = () =>
+        private static Action<List<logModel>> actionUploadLogBegin = (logs) =>
         {          
-            foreach (var l in SysLog.getUnsyncLogs())
+            foreach (var l in logs)
             {
                 List<ParameterObj> plist = new List<ParameterObj>();
                 plist.Add(new ParameterObj() { Key = "type",Value="1"});
@@ -55,9 +56,9 @@ namespace Business
             }
         };
 
-        private static Action actionSetLogUploaded = () =>
+        private static Action<List<logModel>> actionSetLogUploaded = (logs) =>
         {          
-            SysLog.setUploaded();            
+            SysLog.setUploaded(logs);            
         };
     }
 }

@@ -212,8 +212,8 @@ namespace Business
                 for (int j = 1; j <= Convert.ToInt16(currentExercise.answer_num); j++)
                 {
                     // Share of responders picking option j, e.g. 3 of 12 gives 25. When nobody
-                    // answered, all is 0 and the division throws.
-                    decimal x = (Convert.ToDecimal(answerStatistics[j - 1]) / Convert.ToDecimal(all)) * 100;
+                    // answered, every bar is 0.
+                    decimal x = all == 0 ? 0 : (Convert.ToDecimal(answerStatistics[j - 1]) / Convert.ToDecimal(all)) * 100;
                     // In this mode every bar shares one style and no option is marked correct.
                     if (isOverQuestion)
                     {
@@ -239,7 +239,8 @@ namespace Business
                         }
                         else
                         {
-                            if (ChoiceAnswer[j].ToLower() != currentExercise.answer.ToLower())
+                            // A multiple-choice answer such as "A,C" marks each of its letters.
+                            if (!currentExercise.answer.ToLower().Contains(ChoiceAnswer[j].ToLower()))
                             {
                                 progressBarClass = "error-jd";
                             }
@@ -299,10 +300,10 @@ namespace Business
                 resultInfo.Append(CommHelp.AddFontNoBr("总共答题：" + all.ToString() + "人"));
                 resultInfo.Append(CommHelp.AddFont("正确选择：" + right.ToString() + "人"));
                 // Rounded to two decimals before scaling, e.g. 2 of 3 becomes 0.67 and then 67%.
-                // Zero responders throws divide by zero.
+                // Zero responders show 0%.
                 resultInfo.Append(
                     CommHelp.AddFontNoBr(
-                        "正确率：" + (Math.Round(Convert.ToDecimal(right) / Convert.ToDecimal(all), 2) * 100) + "%"));
+                        "正确率：" + (all == 0 ? 0 : Math.Round(Convert.ToDecimal(right) / Convert.ToDecimal(all), 2) * 100) + "%"));
             }
         }
 
@@ -343,7 +344,7 @@ namespace Business
             resultInfo.Append(CommHelp.AddFontNoBr("总共答题：" + all.ToString() + "人"));
             resultInfo.Append(CommHelp.AddFont("正确选择：" + right.ToString() + "人"));
             resultInfo.Append(
-                CommHelp.AddFontNoBr("正确率：" + (Math.Round(Convert.ToDecimal(right) / Convert.ToDecimal(all), 2) * 100) +
+                CommHelp.AddFontNoBr("正确率：" + (all == 0 ? 0 : Math.Round(Convert.ToDecimal(right) / Convert.ToDecimal(all), 2) * 100) +
                                      "%"));
             return resultInfo.ToString();
         }
@@ -398,7 +399,7 @@ namespace Business
                 resultInfo.Append(CommHelp.AddFont("正确选择：" + right.ToString() + "人"));
                 resultInfo.Append(
                     CommHelp.AddFontNoBr(
-                        "正确率：" + (Math.Round(Convert.ToDecimal(right) / Convert.ToDecimal(all), 2) * 100) + "%"));
+                        "正确率：" + (all == 0 ? 0 : Math.Round(Convert.ToDecimal(right) / Convert.ToDecimal(all), 2) * 100) + "%"));
             }
         }
 
@@ -419,9 +420,8 @@ namespace Business
             }
             catch (Exception e)
             {
-                // On failure the partial text is appended again with HTML comments removed, so the
-                // output holds both copies.
-                infomation.Append(
+                // On failure the partial text is kept once, in a div with HTML comments removed.
+                infomation = new StringBuilder(
                     "<div>" + Regex.Replace(infomation.ToString(), @"<\s?!\s?-\s?-.*?-\s?-\s?>", "") + "</div>");
                 SysLog.Log(SysInfo.ID, CommHelp.GetTime(), "btnRight_Click", e);
             }
@@ -433,8 +433,7 @@ namespace Business
             try
             {
                 // A question with sub-questions saves each child under the parent data; otherwise
-                // the top item is saved alone. Any error is logged and swallowed, so a partial
-                // save can go unnoticed.
+                // the top item is saved alone. Any error is logged and passed on to the caller.
                 if (jO["data"][0]["subQuestions"].ToString() != "" && jO["data"][0]["subQuestions"].Count() > 0)
                 {
                     foreach (JToken item in jO["data"][0]["subQuestions"])
@@ -450,6 +449,7 @@ namespace Business
             catch (Exception ex)
             {
                 SysLog.Log(ex);
+                throw;
             }
 
         }

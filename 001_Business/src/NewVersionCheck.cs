@@ -16,8 +16,8 @@ namespace Business
         {
             var manifest = NewVersionCheck.getManifestFromRemote();
             // The compulsory flag is read from Application.Location and must be "true" or "false";
-            // if the manifest fetch failed, manifest is null and this line throws.
-            return bool.Parse(manifest.Application.Location);
+            // if the manifest fetch failed, the update is not compulsory.
+            return manifest != null && bool.Parse(manifest.Application.Location);
         }
 
         /// <summary>
@@ -39,9 +39,9 @@ namespace Business
                 return false;
             }
 
-            // Versions are compared as decimal numbers, so "1.10" parses as 1.1 and ranks below
-            // "1.9"; a value with more than one dot throws a FormatException here.
-            if (Convert.ToDouble(manifest.Version) > Convert.ToDouble(vsLocal))
+            // Versions are compared part by part, so "1.10" ranks above "1.9" and "1.2.1" above
+            // "1.2".
+            if (new Version(manifest.Version) > new Version(vsLocal))
             {
                 return true;
             }
@@ -59,8 +59,8 @@ namespace Business
             {
                 //获取最新manifest
                 HttpRequestHelp http = new HttpRequestHelp();
-                // xmlDoc is only filled by getLocalVersionFromXml, so that must have run first or
-                // the node lookup throws and this method returns null.
+                // xmlDoc is filled by getLocalVersionFromXml, so it is read here first.
+                NewVersionCheck.getLocalVersionFromXml();
                 var manifestUrl = NewVersionCheck.xmlDoc.SelectSingleNode("applicationUpdater").Attributes["manifestUri"].Value;
                 var xmlData = http.RequestWithBytesPostData(manifestUrl);
 

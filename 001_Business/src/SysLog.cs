@@ -111,13 +111,13 @@ namespace Business
         /// <summary>
         /// 批量更新本地日志为已同步
         /// </summary>
-        public static void setUploaded()
+        public static void setUploaded(List<logModel> uploaded = null)
         {
             //更新已上传的本地日志状态
             var ldal = new logDAL();
-            // This marks every entry that is unsynced right now, including ones added after an
-            // upload began, so it should be called straight after a successful upload.
-            var list = getUnsyncLogs();
+            // Marks the entries an upload has sent; without them, every entry that is unsynced
+            // right now, including ones added after an upload began.
+            var list = uploaded ?? getUnsyncLogs();
 
             if (list != null) {
                 foreach (var item in list)

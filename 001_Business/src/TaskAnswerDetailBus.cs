@@ -30,15 +30,16 @@ namespace Business
         }
 
         /// <summary>
-        /// Adds one row at a time and always reports true, whatever each Add returns.
+        /// Adds one row at a time and reports true only when every Add succeeded.
         /// </summary>
         public bool AddList(List<Model.Task.TaskAnswerDetail> modelList)
         {
+            bool added = true;
             foreach (var model in modelList)
             {
-                Add(model);
+                added = Add(model) && added;
             }
-            return true;
+            return added;
         }
 
         public bool Add(Model.Task.TaskAnswerDetail model)

@@ -18,8 +18,8 @@ namespace Business
         /// </summary>
         public static bool UploadTaskExercise(int taskId, Model.Enum.Enum_TaskType taskType)
         {
-            // Every failure, including a missing "stat" or "data" node, is logged and swallowed;
-            // the method returns true either way.
+            // Every failure, including a missing "stat" or "data" node, is logged and returns
+            // false.
             try
             {
                 Dictionary<string, string> dic = new Dictionary<string, string>();
@@ -50,6 +50,7 @@ namespace Business
             catch (Exception ex)
             {
                 SysLog.Log(Model.SysInfo.ID, CommHelp.GetTime(), "UploadTaskExercise", ex);
+                return false;
             }
             return true;
         }

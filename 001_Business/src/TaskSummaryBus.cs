@@ -82,10 +82,10 @@ namespace Business
                             foreach (var url in item.answerPicUrl)
                             {
                                 // Starts from null, which concatenates as empty, so two URLs give
-                                // "u1,u2".
+                                // "u1,u2"; an empty list leaves it null.
                                 answerdetail.answerPicUrl = answerdetail.answerPicUrl + url + ",";
                             }
-                            answerdetail.answerPicUrl = answerdetail.answerPicUrl.TrimEnd(',');
+                            answerdetail.answerPicUrl = answerdetail.answerPicUrl?.TrimEnd(',');
                         }
                         answerdetail.isCorrect = item.isCorrect;
                         answerdetail.name = item.name;

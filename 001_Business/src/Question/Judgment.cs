@@ -69,8 +69,8 @@ namespace Business.Question
             sb.Append(CommHelp.AddFontNoBr("总共答题：" + stuCount.ToString() + "人"));
             sb.Append(CommHelp.AddFont("正确选择：" + rightCount.ToString() + "人"));
             // Rounded to two places before scaling, e.g. 2 of 3 gives 0.67 × 100 = 67.00%. An
-            // empty result list makes stuCount 0 and the division throws.
-            sb.Append(CommHelp.AddFontNoBr("正确率：" + Math.Round(Convert.ToDecimal(rightCount) / Convert.ToDecimal(stuCount), 2) * 100 + "%"));
+            // empty result list shows 0%.
+            sb.Append(CommHelp.AddFontNoBr("正确率：" + (stuCount == 0 ? 0 : Math.Round(Convert.ToDecimal(rightCount) / Convert.ToDecimal(stuCount), 2) * 100) + "%"));
             return sb.ToString();
         }
     }

@@ -58,8 +58,8 @@ namespace Business.Question
                 }
                 sb.Append(CommHelp.AddFontNoBr("总共答题：" + stuCount.ToString() + "人"));
                 sb.Append(CommHelp.AddFont("正确选择：" + rightCount.ToString() + "人"));
-                // Throws when result is non-null but empty, since stuCount is 0.
-                sb.Append(CommHelp.AddFontNoBr("正确率：" + Math.Round(Convert.ToDecimal(rightCount) / Convert.ToDecimal(stuCount), 2) * 100 + "%"));
+                // With no answers yet the rate shows as 0%.
+                sb.Append(CommHelp.AddFontNoBr("正确率：" + (stuCount == 0 ? 0 : Math.Round(Convert.ToDecimal(rightCount) / Convert.ToDecimal(stuCount), 2) * 100) + "%"));
             }
             return sb.ToString();
         }
