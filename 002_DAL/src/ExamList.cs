@@ -194,7 +194,7 @@ namespace DAL
             cmdParms[1].Value = model.etype;
             cmdParms[2].Value = model.id;
             cmdParms[3].Value = model.exercise_ids;
-            cmdParms[4].Value = model.coursewares;
+            cmdParms[4].Value = null;
             cmdParms[5].Value = model.exercise_status;
             cmdParms[6].Value = model.up_time;
             cmdParms[7].Value = model.classid;

@@ -91,7 +91,7 @@ namespace DAL
 			strSql.Append("bytime=@bytime,");
 			strSql.Append("upstatus=@upstatus,");
 			strSql.Append("classid=@classid");
-			strSql.Append(" where examid=@examid ");
+			strSql.Append(" where examid=@examid and exerciseid=@exerciseid and studentid=@studentid and classid=@classid ");
 			SQLiteParameter[] parameters = {					
 					new SQLiteParameter("@exerciseid", DbType.Int32,8),
 					new SQLiteParameter("@studentid", DbType.Int32,8),					

@@ -133,10 +133,11 @@ namespace DAL
             strSql.Append("fenlei= @fenlei,");
             strSql.Append("analysis_content= @analysis_content,");
             strSql.Append("parent_id= @parent_id,");
-            strSql.Append("parent_topic_html= @parent_topic_html");
+            strSql.Append("parent_topic_html= @parent_topic_html,");
+            strSql.Append("answer_biaozhun= @answer_biaozhun");
 
 
-            strSql.Append(" where classid=@classid ");
+            strSql.Append(" where classid=@classid and examid=@examid and id=@id ");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@examid", DbType.Int32,8),
 					new SQLiteParameter("@id", DbType.Int32,8),
@@ -158,7 +159,8 @@ namespace DAL
 					new SQLiteParameter("@classid", DbType.Int32,8),
                     new SQLiteParameter("@fenlei", DbType.Int32,8),
                     new SQLiteParameter("@parent_id", DbType.Int32,8),
-                    new SQLiteParameter("@parent_topic_html", DbType.String)};
+                    new SQLiteParameter("@parent_topic_html", DbType.String),
+                    new SQLiteParameter("@answer_biaozhun", DbType.String)};
             parameters[0].Value = model.examid;
             parameters[1].Value = model.id;
             parameters[2].Value = model.topic;
@@ -180,6 +182,7 @@ namespace DAL
             parameters[18].Value = model.fenlei;
             parameters[19].Value = model.parent_id;
             parameters[20].Value = model.parent_topic_html; 
+            parameters[21].Value = model.answer_biaozhun;
 
             int rows=DbHelperSQLite.ExecuteSql(strSql.ToString(),parameters);
             if (rows > 0)
@@ -352,7 +355,7 @@ namespace DAL
         {
             
             StringBuilder strSql=new StringBuilder();
-            strSql.Append("select classid,examid,id,topic,topic_html,knowledge_id,knowledge_name,topic_pic,subject,answer,html,created,question_type,difficulty_level,answer_num,analysis,exercise_status,up_status_time,fenlei,analysis_content,parent_id,parent_topic_html from ExerciseList ");
+            strSql.Append("select classid,examid,id,topic,topic_html,knowledge_id,knowledge_name,topic_pic,subject,answer,html,created,question_type,difficulty_level,answer_num,analysis,exercise_status,up_status_time,fenlei,analysis_content,parent_id,parent_topic_html,answer_biaozhun from ExerciseList ");
             strSql.Append(" where classid=@classid ");
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@classid", DbType.Int32,8)			};
@@ -467,6 +470,10 @@ namespace DAL
                 if (row["parent_topic_html"] != null)
                 {
                     model.parent_topic_html = row["parent_topic_html"].ToString();
+                }
+                if (row["answer_biaozhun"] != null)
+                {
+                    model.answer_biaozhun = row["answer_biaozhun"].ToString();
                 }
                 
             }
