@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Model
 {
@@ -51,8 +52,7 @@ namespace Model
         }
 
         /// <summary>
-        /// Compared with ClassID by a substring test in CoursesModelComparer, not by splitting into
-        /// separate IDs.
+        /// A comma list of class IDs; CoursesModelComparer looks for ClassID among its separate IDs.
         /// </summary>
         private string _didClasses;
         /// <summary>
@@ -185,9 +185,9 @@ namespace Model
                     }
                     else if (!string.IsNullOrEmpty(x.DidClasses) && string.IsNullOrEmpty(y.DidClasses))
                     {                       
-                        // A substring test, so DidClasses "12" also matches ClassID "1"; a taught
-                        // course is pushed after the untaught y.
-                        if (x.DidClasses.Contains(x.ClassID))
+                        // Whole IDs are compared, so DidClasses "12" does not match ClassID "1"; a
+                        // taught course is pushed after the untaught y.
+                        if (x.DidClasses.Split(',').Contains(x.ClassID))
                             return 1;
                         if (x.CourseOffline && y.CourseOffline)
                         { return Convert.ToInt32(y.CourseID).CompareTo(Convert.ToInt32(x.CourseID)); }
@@ -203,7 +203,7 @@ namespace Model
                     {
                         // Mirror of the branch above with the roles swapped, so the result stays
                         // antisymmetric.
-                        if (y.DidClasses.Contains(y.ClassID))
+                        if (y.DidClasses.Split(',').Contains(y.ClassID))
                             return -1;
                         if (x.CourseOffline && y.CourseOffline)
                         { return Convert.ToInt32(y.CourseID).CompareTo(Convert.ToInt32(x.CourseID)); }
@@ -218,11 +218,11 @@ namespace Model
                     {
                         // Both have a taught list: taught-in-own-class sorts last, and ties fall
                         // back to the offline flag and then descending ID.
-                        if (x.DidClasses.Contains(x.ClassID) && y.DidClasses.Contains(y.ClassID))
+                        if (x.DidClasses.Split(',').Contains(x.ClassID) && y.DidClasses.Split(',').Contains(y.ClassID))
                         { return Convert.ToInt32(y.CourseID).CompareTo(Convert.ToInt32(x.CourseID)); }
-                        else if (x.DidClasses.Contains(x.ClassID) && !y.DidClasses.Contains(y.ClassID))
+                        else if (x.DidClasses.Split(',').Contains(x.ClassID) && !y.DidClasses.Split(',').Contains(y.ClassID))
                         { return 1; }
-                        else if (!x.DidClasses.Contains(x.ClassID) && y.DidClasses.Contains(y.ClassID))
+                        else if (!x.DidClasses.Split(',').Contains(x.ClassID) && y.DidClasses.Split(',').Contains(y.ClassID))
                         { return -1; }
                         else
                         {
