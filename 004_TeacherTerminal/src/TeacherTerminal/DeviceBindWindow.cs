@@ -171,9 +171,9 @@ namespace TeacherTerminal
                     {
                         var it = signedStudentDict.ToList()[i];
 
-                        if (listView_student.FindItemWithText(it.Value) != null)
+                        if (listView_student.FindItemWithText(it.Value, false, 0, false) != null)
                         {
-                            StudentsBus.BindStudent(it.Value, listView_student.FindItemWithText(it.Value).SubItems[col_name.Index].Text, currentTeacherClass.ClassID, it.Key.ToString(), SysInfo.UserName);
+                            StudentsBus.BindStudent(it.Value, listView_student.FindItemWithText(it.Value, false, 0, false).SubItems[col_name.Index].Text, currentTeacherClass.ClassID, it.Key.ToString(), SysInfo.UserName);
                         }
                         signedStudentDict.Remove(it.Key);
                         bindCount++;
@@ -538,7 +538,7 @@ namespace TeacherTerminal
                         return;
                     }
 
-                    ListViewItem item = listView_student.FindItemWithText(data.Result);
+                    ListViewItem item = listView_student.FindItemWithText(data.Result, false, 0, false);
                     // A device number already in the dictionary is rejected, so one device maps to
                     // at most one student ID.
                     if (signedStudentDict.ContainsKey(Convert.ToInt32(data.KeyId))) //存在
@@ -571,9 +571,9 @@ namespace TeacherTerminal
                         // Moves signed rows to the end of the list, so rows that are still waiting
                         // stay at the top.
                         moveSignItemToBottom(item.Index);
-                        if (signedStudentDict.ContainsKey((Int16)(Convert.ToInt16(data.KeyId))))
+                        if (signedStudentDict.ContainsKey(Convert.ToInt32(data.KeyId)))
                         {
-                            signedStudentDict.Remove((Int16)(Convert.ToInt16(data.KeyId)));
+                            signedStudentDict.Remove(Convert.ToInt32(data.KeyId));
                         }
 
                         // Drops any older device entry for this student ID before the new one is
@@ -594,7 +594,7 @@ namespace TeacherTerminal
                                 signedStudentDict.Remove(key);
                             }
                         }
-                        signedStudentDict.Add((Int16)(Convert.ToInt16(data.KeyId)), data.Result);
+                        signedStudentDict.Add(Convert.ToInt32(data.KeyId), data.Result);
                         setBindButtonEnable();
                         showMessageInSignCount(signedStudentDict.Count);
                     }
@@ -660,12 +660,12 @@ namespace TeacherTerminal
         /// <param name="isRedColor"></param>
         private void showMessageInStatusBar(string msg, bool isRedColor = false)
         {
-            // Text is set directly, and only the colour change is posted to the UI thread.
-            StatusLabel_info.Text = msg;
+            // Text and colour are both set on the UI thread, as the polling loop calls this too.
             if (isRedColor)
             {
                 BeginInvoke(new Action(() =>
                 {
+                    StatusLabel_info.Text = msg;
                     StatusLabel_info.ForeColor = Color.Red;
                 }));
             }
@@ -673,6 +673,7 @@ namespace TeacherTerminal
             {
                 BeginInvoke(new Action(() =>
                 {
+                    StatusLabel_info.Text = msg;
                     StatusLabel_info.ForeColor = Color.Black;
                 }));
             }

@@ -159,8 +159,8 @@ namespace TeacherTerminal
 
         private void RemoveExamResultInContext()
         {
-            // Only the in-memory results of this course's exam are cleared.
-            if (currentCourse.CourseID == exam.examid)
+            // Only the in-memory results of this course's exam are cleared, if it has any.
+            if (currentCourse.CourseID == exam.examid && exam.data != null)
             {                
                 exam.data.Clear();
             }
@@ -651,8 +651,8 @@ namespace TeacherTerminal
                 webBrowser.Focus();
             }
 
-            // Zoom goes down in 0.1 steps and goes no further once zoomFactor is at or below zero.
-            if (zoomFactor <= 0.0)
+            // Zoom goes down in 0.1 steps and goes no further once zoomFactor is at 0.1.
+            if (Math.Round(zoomFactor, 1) <= 0.1)
             {
                 return;
             }
@@ -853,6 +853,12 @@ namespace TeacherTerminal
             {
                 HomeForm.MainFormObject.Cho.Options = 2;
                 HomeForm.MainFormObject.Cho.OptionalN = 1;
+            }
+            else
+            {
+                // Other questions take no keypad answers, so the base station is stopped.
+                HomeForm.MainFormObject.Cho.Stop();
+                return;
             }
             HomeForm.MainFormObject.Cho.StartMode = 1;
 

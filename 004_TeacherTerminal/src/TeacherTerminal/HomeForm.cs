@@ -107,7 +107,7 @@ namespace TeacherTerminal
             // Controls stay disabled until the class combo box gets a selection: BindClassCombox
             // sets SelectedIndex, which runs comboBoxClass_SelectedIndexChanged, and its finally
             // block calls EnabledControl(true). Nothing else here enables them again after the
-            // sync.
+            // sync, but BindClassCombox itself when the teacher has no class.
             EnabledControl(false);
             bg.DoWork += new DoWorkEventHandler(BackSyncWorker_DoWork);
             bg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(BackSyncWorker_RunWorkerCompleted);
@@ -485,7 +485,7 @@ namespace TeacherTerminal
                 CoursesModel course = currentCourseList.Find(item => item.CourseID == courseId);
                 List<string[]> downloadOfflineUrl = new List<string[]>();
 
-                if (course.CourseWareList.Count == 0)
+                if (course == null || course.CourseWareList == null || course.CourseWareList.Count == 0)
                 {
                     CommHelp.ShowInfo("课程还没有上传课件！");
 
@@ -509,12 +509,10 @@ namespace TeacherTerminal
                             }
                         }
 
-                        if (downloadOfflineUrl.Count > 0)
+                        // DownloadFile logs and skips any file that fails, and SaveFileCourse marks
+                        // the course downloaded only when every file arrived.
+                        if (downloadOfflineUrl.Count > 0 && DownloadFile(downloadOfflineUrl))
                         {
-                            // DownloadFile logs and skips any file that fails, so SaveFileCourse
-                            // marks the course downloaded once the loop ends, whatever happened to
-                            // each file.
-                            DownloadFile(downloadOfflineUrl);
                             SaveFileCourse(courseId);
                         }
 
@@ -664,8 +662,7 @@ namespace TeacherTerminal
 
         /// <summary>
         /// Items.Clear resets the selection, so setting SelectedIndex to 0 afterwards always raises
-        /// SelectedIndexChanged and loads that class. With no classes that assignment throws, and
-        /// the caller logs it.
+        /// SelectedIndexChanged and loads that class. With no classes the controls are enabled here.
         /// </summary>
         private void BindClassCombox(ClassExamBus ceb, bool isDeSel=true)
         {
@@ -678,9 +675,14 @@ namespace TeacherTerminal
                 comboBoxClass.Items.Add(classItem.ClassName);
             }
 
-            if (isDeSel)
+            if (isDeSel && comboBoxClass.Items.Count > 0)
             {
                 comboBoxClass.SelectedIndex = 0;
+            }
+            else if (comboBoxClass.Items.Count == 0)
+            {
+                // No class to select, so nothing else enables the controls again.
+                EnabledControl(true);
             }
         }
 
@@ -703,7 +705,7 @@ namespace TeacherTerminal
                 // as 5, 9, 7.
                 currentCourseList = currentCourseList.OrderBy((CoursesModel d) =>
                 {
-                    return d.DidClasses.Contains(d.ClassID);
+                    return d.DidClasses.Split(',').Contains(d.ClassID);
                 }).ThenByDescending(d => d.CourseOffline).ThenByDescending(d => Convert.ToInt32(d.CourseID)).ToList();
 
                 // ReloadCourse is also reached from SaveCourse and SaveFileCourse inside the
@@ -755,7 +757,7 @@ namespace TeacherTerminal
                         listViewCourse.Items.Add(listViewItem);
 
 
-                        if (!string.IsNullOrEmpty(course.DidClasses) && course.DidClasses.Contains(course.ClassID))
+                        if (!string.IsNullOrEmpty(course.DidClasses) && course.DidClasses.Split(',').Contains(course.ClassID))
                         {
                             // Row indexes are relative to the page, because the list view holds
                             // only the current page. A course this class has already taught gets
@@ -858,8 +860,8 @@ namespace TeacherTerminal
                             string requestResult = GetExerciseFromServer(exerciseId);
 
                             JObject jsonObject = JObject.Parse(requestResult);
-                            // Only a response whose stat is "0" is processed. For any other value
-                            // the exercise is skipped with nothing added and nothing logged.
+                            // Only a response whose stat is "0" is processed. Any other value ends
+                            // the download, logged below, and the course is not marked.
                             if (jsonObject["stat"].ToString() == "0")
                             {
                                 string[] imgs = CommHelp.GetHtmlImageUrlList(jsonObject["data"][0]["topic"].ToString().Replace(@"\", ""));
@@ -881,6 +883,10 @@ namespace TeacherTerminal
 
                                 new ExerciseBus().Add(jsonObject, Convert.ToInt32(courseId), Convert.ToInt32(course.ClassID));
                             }
+                            else
+                            {
+                                throw new Exception("exercise " + exerciseId + ": " + jsonObject["msg"]);
+                            }
                         }
 
 
@@ -892,7 +898,7 @@ namespace TeacherTerminal
 
 
                         // This marks the exercises as downloaded unless an exception stopped the
-                        // loop. Exercises skipped for a non-zero stat do not prevent it.
+                        // loop, including an exercise the server did not give.
                         SaveCourse(courseId);
                     }
                     catch (Exception ce)
@@ -1059,8 +1065,9 @@ namespace TeacherTerminal
             }
         }
 
-        private void DownloadFile(List<string[]> downloadUrl)
+        private bool DownloadFile(List<string[]> downloadUrl)
         {
+            bool downloaded = true;
             try
             {
                 foreach (var array in downloadUrl)
@@ -1100,14 +1107,17 @@ namespace TeacherTerminal
                     }
                     catch (Exception ce)
                     {
+                        downloaded = false;
                         SysLog.Log(SysInfo.ID, CommHelp.GetTime(), "DownloadFile", ce);
                     }
                 }
             }
             catch (Exception ce)
             {
+                downloaded = false;
                 SysLog.Log(SysInfo.ID, CommHelp.GetTime(), "DownloadFile", ce);
             }
+            return downloaded;
         }
 
 

@@ -213,6 +213,8 @@ namespace TeacherTerminal
             string userName = info.userName;
             string password = info.password;
             bool verify = false;
+            // A message from an earlier attempt is not shown again.
+            ResponseMessage = null;
             IList<ParameterObj> parameters = new List<ParameterObj>() { 
                         new ParameterObj() { Key = "userename", Value = info.userName },
                         new ParameterObj() { Key = "password", Value = info.password } };

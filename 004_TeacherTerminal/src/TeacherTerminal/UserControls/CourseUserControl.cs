@@ -221,7 +221,7 @@ namespace TeacherTerminal.UserControls
 
                     List<string[]> downloadOfflineUrl = new List<string[]>();
                     // No courseware means nothing to download, so no loading dialog is shown.
-                    if (course.CourseWareList.Count == 0)
+                    if (course == null || course.CourseWareList == null || course.CourseWareList.Count == 0)
                     {
                         CommHelp.ShowInfo("课程还没有上传课件！");
                         return;
@@ -244,11 +244,10 @@ namespace TeacherTerminal.UserControls
                                     downloadOfflineUrl.Add(url1);
                                 }
                             }
-                            if (downloadOfflineUrl.Count > 0)
+                            // This runs after every entry has been attempted, because
+                            // DownloadFile handles failures per file, and only when all arrived.
+                            if (downloadOfflineUrl.Count > 0 && DownloadFile(downloadOfflineUrl))
                             {
-                                DownloadFile(downloadOfflineUrl);
-                                // This runs after every entry has been attempted, because
-                                // DownloadFile handles failures per file.
                                 SaveFileCourse(courseID);
                             }
                         }
@@ -397,7 +396,7 @@ namespace TeacherTerminal.UserControls
                 // Then come courses with exercises downloaded, then higher course IDs. CourseID
                 // must parse as an integer or the sort throws.
                 currentCourseList = currentCourseList
-                            .OrderBy((d) => d.DidClasses.Contains(d.ClassID))
+                            .OrderBy((d) => d.DidClasses.Split(',').Contains(d.ClassID))
                             .ThenByDescending(d => d.CourseOffline)
                             .ThenByDescending(d => Convert.ToInt32(d.CourseID))
                             .ToList();
@@ -439,7 +438,7 @@ namespace TeacherTerminal.UserControls
                                     listViewCourse.Items.Add(item1);
 
                                     //设置按钮
-                                    if (!string.IsNullOrEmpty(object1.DidClasses) && object1.DidClasses.Contains(object1.ClassID))
+                                    if (!string.IsNullOrEmpty(object1.DidClasses) && object1.DidClasses.Split(',').Contains(object1.ClassID))
                                         listViewCourse_BindButton(i - pageStart, false);
                                     else
                                         listViewCourse_BindButton(i - pageStart);
@@ -528,8 +527,8 @@ namespace TeacherTerminal.UserControls
 
                             //开始下载
                             JObject json = JObject.Parse(GetExerciseFromServer(item));
-                            // Only stat "0" is stored. Any other stat skips that exercise
-                            // silently.
+                            // Only stat "0" is stored. Any other stat ends the download, logged
+                            // below, and the course is not marked.
                             if (json["stat"].ToString() == "0")
                             {
                                 // Backslashes are removed from the topic HTML before image URLs
@@ -549,6 +548,10 @@ namespace TeacherTerminal.UserControls
                                 // The exercise is stored after its images are queued but before
                                 // they are downloaded.
                                 new ExerciseBus().Add(json, Convert.ToInt32(courseID), Convert.ToInt32(course.ClassID));
+                            }
+                            else
+                            {
+                                throw new Exception("exercise " + item + ": " + json["msg"]);
                             }
                         }
                     }
@@ -710,8 +713,9 @@ namespace TeacherTerminal.UserControls
         /// 后台下载课件和图片
         /// </summary>
         /// <param name="downloadUrl">下载路径</param>
-        private void DownloadFile(List<string[]> downloadUrl)
+        private bool DownloadFile(List<string[]> downloadUrl)
         {
+            bool downloaded = true;
             try
             {
                 foreach (string[] item in downloadUrl)
@@ -752,6 +756,7 @@ namespace TeacherTerminal.UserControls
                     {
                         // A per-file failure is shown and logged, and the loop moves on to the
                         // next entry.
+                        downloaded = false;
                         CommHelp.ShowError(ex.Message);
                         SysLog.Log(SysInfo.ID, CommHelp.GetTime(), "DownloadFile", ex);
                     }
@@ -759,8 +764,10 @@ namespace TeacherTerminal.UserControls
             }
             catch (Exception e)
             {
+                downloaded = false;
                 SysLog.Log(SysInfo.ID, CommHelp.GetTime(), "DownloadFile", e);
             }
+            return downloaded;
         }
 
         private void Wc_DownloadFileCompleted(object sender, AsyncCompletedEventArgs e)

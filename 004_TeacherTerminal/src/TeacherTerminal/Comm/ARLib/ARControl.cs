@@ -54,6 +54,7 @@ namespace TeacherTerminal.Comm.ARLib
             {
                 this.student.DisplayResult = result;
             }
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -94,6 +95,7 @@ namespace TeacherTerminal.Comm.ARLib
             // drawn.
             e.Graphics.DrawImage(bitmap, 0, 0);
             bitG.Dispose();
+            bitmap.Dispose();
         }
 
         /// <summary>
@@ -115,6 +117,7 @@ namespace TeacherTerminal.Comm.ARLib
             Size s = new Size(Convert.ToInt32(Math.Ceiling(sizef.Width)), Convert.ToInt32(Math.Ceiling(sizef.Height)));
             // Min and max are the same, so layout panels cannot stretch or shrink the tile.
             this.MaximumSize = this.MinimumSize = s;
+            g.Dispose();
         }
 
         /// <summary>

@@ -48,8 +48,8 @@ namespace TeacherTerminal.Comm.LoadingForm
         public void Load(UserControl owner, Action<LoadingArgs> action)
         {
             var frm = new CustomLoadingForm(this.Style) { Execute = action };
-            // A UserControl can own the dialog because ShowDialog accepts any IWin32Window.
-            using (frm) frm.ShowDialog(owner);
+            // The control's form owns the dialog, so the dialog's Owner is set for its closing.
+            using (frm) frm.ShowDialog(owner.FindForm());
         }
 
         public static void Show(Form owner, LoadingStyle style, Action<LoadingArgs> action)

@@ -223,7 +223,7 @@ namespace TeacherTerminal.Comm.Report
         {
             // Style blocks are removed before the generic tag pass; otherwise their CSS text would
             // survive as visible text. Entities are dropped rather than decoded.
-            string strText = System.Text.RegularExpressions.Regex.Replace(html, "<style[^>]*?>.*?</style>", "");
+            string strText = System.Text.RegularExpressions.Regex.Replace(html, "<style[^>]*?>.*?</style>", "", System.Text.RegularExpressions.RegexOptions.Singleline);
             strText = System.Text.RegularExpressions.Regex.Replace(strText, "&[^;]+;", "");
             strText = System.Text.RegularExpressions.Regex.Replace(strText, "<[^>]+>", "");
             strText = System.Text.RegularExpressions.Regex.Replace(strText, "\n", "");
