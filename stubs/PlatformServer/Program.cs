@@ -387,7 +387,7 @@ namespace PlatformServer
                 { "answerDetails", new JArray(answers.OrderBy(a => a["studentId"].ToString()).ThenBy(a => (int)a["qid"]).Select(a => new JObject {
                     { "studentId", (int)a["studentId"] }, { "name", students.First(s => s["id"].ToString() == a["studentId"].ToString())["name"] },
                     { "reviewMsg", "" }, { "reviewScore", "" }, { "answer", a["answer"] }, { "isCorrect", IsCorrect(a) },
-                    { "qid", (int)a["qid"] }, { "answerPicUrl", null } })) } } } }; // 没有图片时给 null：终端对空数组会在 TrimEnd 处抛异常
+                    { "qid", (int)a["qid"] }, { "answerPicUrl", new JArray() } })) } } } };
         }
 
         /// <summary>

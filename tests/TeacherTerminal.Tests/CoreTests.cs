@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Business;
 using Comm;
+using DAL;
 using Model;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -44,6 +45,33 @@ namespace TeacherTerminal.Tests
             Assert.Equal(4, question.answer_num);
             Assert.Equal(2, question.difficulty_level);
             Assert.Equal("1+1=2", question.analysisContent);
+
+            question.answer_biaozhun = "2";
+            new ExerciseListDAL().Update(question);
+            Assert.Equal("2", new ExerciseBus().GetExer(9090, 99).Single().answer_biaozhun);
+        }
+
+        [Fact]
+        public void UpdatingOneStoredAnswerLeavesTheOthersOfTheCourse()
+        {
+            ExerciseHistoryBus.deleteHistory(99, 9191);
+            ExerciseHistoryBus.AddExerciseHistory("9191", "1", "3001", "A", "3", "99", 0, "0");
+            ExerciseHistoryBus.AddExerciseHistory("9191", "2", "3002", "B", "4", "99", 0, "0");
+            ExerciseHistoryModel first = ExerciseHistoryBus.getStudentAndAnswer("9191", "99").Single(h => h.studentid == 3001);
+
+            first.answer = "C";
+            first.upstatus = "0";
+            new ExerciseHistoryDAL().Update(first);
+
+            Assert.Equal(new[] { "1:3001:C", "2:3002:B" }, ExerciseHistoryBus.getStudentAndAnswer("9191", "99").Select(h => h.exerciseid + ":" + h.studentid + ":" + h.answer).OrderBy(h => h));
+        }
+
+        [Fact]
+        public void TaskSummaryWithAnswersWithoutPicturesIsStored()
+        {
+            Assert.True(TaskSummaryBus.UploadTaskSummary(1, Model.Enum.Enum_TaskType.预习));
+
+            Assert.Equal("B", TaskAnswerDetailBus.GetTaskAnswerDetailList(1, 501).Single(a => a.studentId == 1001).answer);
         }
     }
 }

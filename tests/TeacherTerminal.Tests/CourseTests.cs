@@ -71,6 +71,29 @@ namespace TeacherTerminal.Tests
         }
 
         [Fact]
+        public void CoursewareDownloadWithAFileThatFailsIsNotMarkedDownloaded()
+        {
+            SysInfo.CoursesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "courses");
+            CoursesModel course = ClassCourses("5").Single(c => c.CourseID == "90");
+            new CourseWaresBus().setNotDownLoad(90, "5");
+            CourseWareModel first = course.CourseWareList[0];
+            course.CourseWareList.Add(new CourseWareModel("9", "90", "5", "缺.mp3", "", first.Remote.Replace("kewen", "missing"), first.Stat, "", ""));
+            HomeForm home = new HomeForm(0);
+            try
+            {
+                UiHelp.ListCourses(home, new List<CoursesModel> { course });
+                UiHelp.Call(home, "DownloadOfflineFiles", new ImageButton { Tag = 0 }, EventArgs.Empty);
+            }
+            finally
+            {
+                home.Dispose();
+            }
+
+            Assert.True(File.Exists(Path.Combine(SysInfo.CoursesPath, "90", "jiafa.ppt")));
+            Assert.False(new CourseWaresBus().ExistsCourseWaresStat(90, "5"));
+        }
+
+        [Fact]
         public void PreviewShowsTheStoredQuestionsWithLocalImages()
         {
             SysInfo.CoursesPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "courses");

@@ -89,6 +89,65 @@ namespace TeacherTerminal.Tests
         }
 
         [Fact]
+        public void FillInQuestionPickedInTheFilterTakesNoKeypadAnswers()
+        {
+            // course 90 in 王老师's class 3, where keypad 12 is student 1001's; 504 is a fill-in question
+            SysInfo.ID = "7";
+            ClassExamBus bus = new ClassExamBus();
+            bus.syncTeacherClassesAndStudents();
+            bus.UpdateExamList();
+            foreach (string id in new[] { "501", "504" })
+            {
+                List<ParameterObj> list = new List<ParameterObj> { new ParameterObj { Key = "exerciseId", Value = id } };
+                new ExerciseBus().Add(JObject.Parse(new HttpRequestHelp(list).RequestWithBytesPostData(APIUrl.ListQuestions)), 90, 3);
+            }
+            ExerciseHistoryBus.deleteHistory(3, 90);
+            ClassListModel teacherClass = bus.GetTeacherClassesFromLocal("7").Single(c => c.ClassID == "3");
+            CoursesModel course = bus.GetClassCourse("3", bus.GetExamList("7")).Single(c => c.CourseID == "90");
+            HomeForm home = OpenHome();
+            using (Form lesson = new Form())
+            {
+                try
+                {
+                    ExerciseWindow window = new ExerciseWindow(teacherClass, course, ClassExamBus.CreateUploadExamModel("90", "3"));
+                    home.TorteNixForms.Add(window.IDNUM(), window);
+                    window.Show(lesson);
+                    home.ActiveChanged(window.IDNUM());
+                    WaitFor(() => Field<bool>(window, "isDetailSDKConnCho"));
+
+                    using (Timer pick = new Timer { Interval = 200 })
+                    {
+                        pick.Tick += (s, e) => Application.OpenForms.OfType<SelectWindow>().ToList().ForEach(f => { f.exerciseID = "504"; f.Close(); });
+                        pick.Start();
+                        Call(window, "btnSelect_Click", Field<Control>(window, "btnSelect1"), EventArgs.Empty);
+                    }
+                    Press("key 12 A 3");
+                    WaitFor(() => false, 500);
+                    Assert.Equal("", Cell(Field<ListView>(window, "listViewStudent"), "1001", 3));
+                    window.Dispose();
+                }
+                finally
+                {
+                    CloseHome(home);
+                }
+            }
+            Assert.Empty(ExerciseHistoryBus.getStudentAndAnswer("90", "3"));
+        }
+
+        [Fact]
+        public void StatisticsOfAQuestionNobodyAnsweredShowNoAnswers()
+        {
+            EResultModelCollection none = new EResultModelCollection("521", CommHelp.GetTime(), "", "") { result = new List<EResultModel>() };
+            foreach (int type in new[] { 1, 2, 3 })
+            {
+                ExerciseLisModelt question = new ExerciseLisModelt(521) { question_type = type, answer_num = 4, answer = "1", classid = 6 };
+                Assert.Contains("正确率：0%", Business.Question.QuestionFactory.GetQuestion(question).getResultStatisticsHtml(none));
+                Assert.Contains("width: 0%", new ExerciseBus().ExerciseStatistics(none, question, false));
+                Assert.Contains("正确率：0%", new ExerciseBus().getTrueOrFalseStatisticsHtml(none, question));
+            }
+        }
+
+        [Fact]
         public void ReportCountsEachStudentsLastAnswer()
         {
             StoreAnswers();

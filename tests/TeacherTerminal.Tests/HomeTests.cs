@@ -75,6 +75,15 @@ namespace TeacherTerminal.Tests
                 older.DocumentElement.SetAttribute("version", "0.9");
                 older.Save(file);
                 Assert.True(HttpRequestHelp.IsHaveNewVersion());
+
+                // versions compare part by part
+                older.DocumentElement.SetAttribute("version", "1.0.1");
+                older.Save(file);
+                Assert.False(HttpRequestHelp.IsHaveNewVersion());
+                // an unreachable manifest is no compulsory update
+                older.DocumentElement.SetAttribute("manifestUri", "http://127.0.0.1:1/update/manifest.xml");
+                older.Save(file);
+                Assert.False(NewVersionCheck.isCompulsory());
             }
             finally
             {
@@ -112,6 +121,43 @@ namespace TeacherTerminal.Tests
             Assert.All(courses, c => Assert.Equal("5", c.ClassID));
             Assert.Equal(3, courses.Single(c => c.CourseID == "90").CourseWareList.Count);
             Assert.Contains("5", courses.Single(c => c.CourseID == "91").DidClasses.Split(','));
+        }
+
+        [Fact]
+        public void HomeOfATeacherWithNoClassGivesTheControlsBack()
+        {
+            SysInfo.ID = "999";
+            HomeForm home = new HomeForm(0);
+            try
+            {
+                home.Show();
+                Control refresh = home.cbUpdateOffline;
+                WaitFor(() => refresh.Enabled, 10000);
+                Assert.True(refresh.Enabled);
+                Assert.False(Field<Control>(home, "pbLoading").Visible);
+            }
+            finally
+            {
+                CloseHome(home);
+            }
+        }
+
+        [Fact]
+        public void CourseTaughtOnlyInAClassWithALongerIdStaysFirstAndOpen()
+        {
+            HomeForm home = new HomeForm(0);
+            try
+            {
+                ListCourses(home, new List<CoursesModel> {
+                    new CoursesModel("91", "口算练习", "5", "1", "511", new List<CourseWareModel>(), false, "15", "", "7"),
+                    new CoursesModel("90", "20以内的加法", "5", "1", "501", new List<CourseWareModel>(), false, "", "", "7") });
+
+                Assert.Equal(new[] { "91", "90" }, home.listViewCourse.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+            finally
+            {
+                home.Dispose();
+            }
         }
 
         [Fact]

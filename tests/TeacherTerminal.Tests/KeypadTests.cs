@@ -42,6 +42,11 @@ namespace TeacherTerminal.Tests
                 Assert.Equal("签到", Cell(list, "2001", 2));
                 Assert.Equal("重复签到", Cell(list, "2002", 2));
                 Assert.Equal("等待", Cell(list, "2003", 2));
+                // 2001's row is now below 20011's: a second 2001 is a repeat, not 20011
+                Press("key 45 2001");
+                WaitFor(() => Cell(list, "2001", 2) == "重复签到");
+                Assert.Equal("重复签到", Cell(list, "2001", 2));
+                Assert.Equal("等待", Cell(list, "20011", 2));
 
                 AnsweringMessageBoxes(() => Call(window, "btn_binding_Click", null, EventArgs.Empty));
                 Assert.True(window.IsDisposed || !window.Visible);

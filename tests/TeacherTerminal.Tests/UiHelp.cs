@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
+using Model;
 using Model.Enum;
 
 namespace TeacherTerminal.Tests
@@ -53,6 +55,17 @@ namespace TeacherTerminal.Tests
             Call(home, "OpenBaseConnection");
             WaitFor(() => home.TorteNixConnState != Enum_TorteNixConnState.unknown);
             return home;
+        }
+
+        /// <summary>
+        /// The home window's course list showing the given courses, as a class selection shows them.
+        /// </summary>
+        public static void ListCourses(HomeForm home, List<CoursesModel> courses)
+        {
+            IntPtr handle = home.Handle;
+            typeof(HomeForm).GetField("currentCourseList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(home, courses);
+            Call(home, "initPage");
+            Call(home, "ReloadCourse", false);
         }
 
         public static void CloseHome(HomeForm home)
