@@ -357,7 +357,7 @@ namespace TeacherTerminal
                 if (bindedStudents.Find(c => c.hid == KeyID.ToString()) != null)
                 {
                     var student_id = bindedStudents.Find(c => c.hid == KeyID.ToString()).StudentID;
-                    ListViewItem item = listViewStudent.FindItemWithText(student_id);
+                    ListViewItem item = listViewStudent.FindItemWithText(student_id, false, 0, false);
                     if (item == null)
                         return;
                     //前台
@@ -980,7 +980,7 @@ namespace TeacherTerminal
             {
                 try
                 {
-                    ListViewItem item = listViewStudent.FindItemWithText(student.StudentID);
+                    ListViewItem item = listViewStudent.FindItemWithText(student.StudentID, false, 0, false);
                     if (item != null)
                     {
                         item.SubItems[StudentAnswer.Index].Text = "";
@@ -1117,7 +1117,7 @@ namespace TeacherTerminal
                     {
                         foreach (EResultModel item in collection.result)
                         {
-                            ListViewItem listViewItem = listViewStudent.FindItemWithText(item.id);
+                            ListViewItem listViewItem = listViewStudent.FindItemWithText(item.id, false, 0, false);
                             if (listViewItem != null)
                             {
                                 listViewItem.SubItems[StudentAnswer.Index].Text = item.answer;
@@ -1132,7 +1132,7 @@ namespace TeacherTerminal
                     {
                         foreach (EResultModel item in collection.result)
                         {
-                            ListViewItem listViewItem = listViewStudent.FindItemWithText(item.id);
+                            ListViewItem listViewItem = listViewStudent.FindItemWithText(item.id, false, 0, false);
                             if (listViewItem != null)
                             {
                                 listViewItem.SubItems[StudentAnswer.Index].Text = item.answer;
@@ -1147,7 +1147,7 @@ namespace TeacherTerminal
                     {
                         foreach (EResultModel item in collection.result)
                         {
-                            ListViewItem listViewItem = listViewStudent.FindItemWithText(item.id);
+                            ListViewItem listViewItem = listViewStudent.FindItemWithText(item.id, false, 0, false);
                             if (listViewItem != null)
                             {
                                 // True/false answers are stored as "1" and "2". Any other value
