@@ -47,6 +47,19 @@ namespace TeacherTerminal.Tests
             ExerciseHistoryBus.AddExerciseHistory("92", "521", "3002", "B", "5", "6", 0, "0");
         }
 
+        /// <summary>
+        /// The lesson's exercise window, active and taking keypad answers, as the lesson window opens it.
+        /// </summary>
+        private static ExerciseWindow OpenExercises(HomeForm home, Form lesson, ClassListModel teacherClass, CoursesModel course)
+        {
+            ExerciseWindow window = new ExerciseWindow(teacherClass, course, ClassExamBus.CreateUploadExamModel(course.CourseID, course.ClassID));
+            home.TorteNixForms.Add(window.IDNUM(), window);
+            window.Show(lesson);
+            home.ActiveChanged(window.IDNUM());
+            WaitFor(() => Field<bool>(window, "isDetailSDKConnCho"));
+            return window;
+        }
+
         [Fact]
         public void KeypadAnswersAreShownStoredAndStoppedByTheRemote()
         {
@@ -57,12 +70,8 @@ namespace TeacherTerminal.Tests
             {
                 try
                 {
-                    ExerciseWindow window = new ExerciseWindow(teacherClass, course, ClassExamBus.CreateUploadExamModel("92", "6"));
-                    home.TorteNixForms.Add(window.IDNUM(), window);
-                    window.Show(lesson);
-                    home.ActiveChanged(window.IDNUM());
+                    ExerciseWindow window = OpenExercises(home, lesson, teacherClass, course);
                     ListView list = Field<ListView>(window, "listViewStudent");
-                    WaitFor(() => Field<bool>(window, "isDetailSDKConnCho"));
 
                     Press("key 51 D 3", "key 52 A 4", "key 52 B 5", "key 53 C 1");
                     WaitFor(() => Cell(list, "3002", 4) == "5");
@@ -109,11 +118,7 @@ namespace TeacherTerminal.Tests
             {
                 try
                 {
-                    ExerciseWindow window = new ExerciseWindow(teacherClass, course, ClassExamBus.CreateUploadExamModel("90", "3"));
-                    home.TorteNixForms.Add(window.IDNUM(), window);
-                    window.Show(lesson);
-                    home.ActiveChanged(window.IDNUM());
-                    WaitFor(() => Field<bool>(window, "isDetailSDKConnCho"));
+                    ExerciseWindow window = OpenExercises(home, lesson, teacherClass, course);
 
                     using (Timer pick = new Timer { Interval = 200 })
                     {
