@@ -179,13 +179,13 @@ namespace Business
             {
                 return exam;
             }
-            List<ExerciseLisModelt> exercises = new ExerciseBus().GetExer(Convert.ToInt32(examId), Convert.ToInt32(classId));
+            List<ExerciseListModel> exercises = new ExerciseBus().GetExer(Convert.ToInt32(examId), Convert.ToInt32(classId));
             Dictionary<string, string> names = StudentsBus.getStudentsOfClass(Convert.ToInt32(classId)).GroupBy(s => s.StudentID).ToDictionary(g => g.Key, g => g.First().StudentName);
             exam.starttime = Time(rows.Min(r => r.created));
             exam.endtime = Time(rows.Max(r => r.created));
             foreach (var group in rows.GroupBy(r => r.exerciseid))
             {
-                ExerciseLisModelt exercise = exercises.Find(e => e.id == group.Key) ?? new ExerciseLisModelt();
+                ExerciseListModel exercise = exercises.Find(e => e.id == group.Key) ?? new ExerciseListModel();
                 EResultModelCollection collection = new EResultModelCollection(group.Key.ToString(), Time(group.Min(r => r.created)), exercise.knowledge_id, exercise.knowledge_name);
                 collection.endtime = Time(group.Max(r => r.created));
                 collection.parentId = group.First().parent_id;

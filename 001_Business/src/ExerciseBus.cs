@@ -45,11 +45,11 @@ namespace Business
             CheckAnswer.Add(2, "错误");
         }
 
-        public List<ExerciseLisModelt> GetExerciseList(string coursePath, string CourseID, CoursesModel currentCourse)
+        public List<ExerciseListModel> GetExerciseList(string coursePath, string CourseID, CoursesModel currentCourse)
         {
             // The path argument is always replaced by one built from the course folder and id.
             coursePath = SysInfo.CoursesPath + "\\" + CourseID;
-            List<ExerciseLisModelt> list = new List<ExerciseLisModelt>();
+            List<ExerciseListModel> list = new List<ExerciseListModel>();
             string[] s = currentCourse.Exercise_Ids.Split(',');
             // An id listed in Exercise_Ids with no matching JSON file is skipped without notice,
             // so the result can be shorter than the id list.
@@ -61,7 +61,7 @@ namespace Business
                     JObject jO = JsonNet.ReadJsonFile(file);
                     JObject question = (JObject)jO["data"][0];
 
-                    ExerciseLisModelt exercise = new ExerciseLisModelt(Convert.ToInt32(question["id"]));
+                    ExerciseListModel exercise = new ExerciseListModel(Convert.ToInt32(question["id"]));
                     exercise.topic = question["topic"].ToString();
                     exercise.topic_html = question["topic_html"].ToString();
                     exercise.html = question["html"].ToString();
@@ -90,7 +90,7 @@ namespace Business
         /// Types 1, 2 and 3 have fixed options that can be counted; every other type gets no
         /// statistics.
         /// </summary>
-        public bool isObjectively(ExerciseLisModelt question)
+        public bool isObjectively(ExerciseListModel question)
         {
             if (question.question_type == 2 || question.question_type == 1 || question.question_type == 3)
             {
@@ -102,7 +102,7 @@ namespace Business
             }
         }
 
-        public string ExerciseStatistics(EResultModelCollection exerciseResults, ExerciseLisModelt currentExercise, bool isOverQuestion = true)
+        public string ExerciseStatistics(EResultModelCollection exerciseResults, ExerciseListModel currentExercise, bool isOverQuestion = true)
         {
             if (!isObjectively(currentExercise))
             {
@@ -265,7 +265,7 @@ namespace Business
         private void getSingleChoiceStatisticsHtml(
             StringBuilder resultInfo,
             EResultModelCollection exerciseResults,
-            Model.ExerciseLisModelt currentExercise)
+            Model.ExerciseListModel currentExercise)
         {
             int[] answerStatistics = new int[Convert.ToInt16(currentExercise.answer_num)];
             for (int i = 0; i < answerStatistics.Length; i++)
@@ -313,7 +313,7 @@ namespace Business
         /// </summary>
         public string getTrueOrFalseStatisticsHtml(
             EResultModelCollection exerciseResults,
-            Model.ExerciseLisModelt currentExercise)
+            Model.ExerciseListModel currentExercise)
         {
             StringBuilder resultInfo = new StringBuilder();
             int[] answerStatistics = new int[Convert.ToInt16(currentExercise.answer_num)];
@@ -349,7 +349,7 @@ namespace Business
             return resultInfo.ToString();
         }
 
-        public string getQuestionAnalysisHtml(ExerciseLisModelt currentExercise, double zoomFactor)
+        public string getQuestionAnalysisHtml(ExerciseListModel currentExercise, double zoomFactor)
         {
             // The explanation appears only while online; offline or without content just a line
             // break is returned.
@@ -363,7 +363,7 @@ namespace Business
         private void getMultipleChoiceStatisticsHtml(
             StringBuilder resultInfo,
             EResultModelCollection exerciseResults,
-            Model.ExerciseLisModelt currentExercise)
+            Model.ExerciseListModel currentExercise)
         {
             int[] answerStatistics = new int[Convert.ToInt16(currentExercise.answer_num)];
             for (int i = 0; i < answerStatistics.Length; i++)
@@ -405,7 +405,7 @@ namespace Business
 
         //正确答案及解析
         public string RightAnswerAndAnalysisHtml(
-            ExerciseLisModelt currentExercise,
+            ExerciseListModel currentExercise,
             ExamModel exam,
             double zoomFactor)
         {
@@ -462,7 +462,7 @@ namespace Business
         private static void saveQuestion2Local(JToken item, int examid, int classid, JObject jO = null)
         {
             string topic_pic = "";
-            ExerciseLisModelt question = new ExerciseLisModelt();
+            ExerciseListModel question = new ExerciseListModel();
             // Every item must carry a non-empty "analysis" array, or the save fails.
             question.analysis = item["analysis"][0]["html"].ToString();
             question.analysisContent = item["analysis"][0]["htmlAs"].ToString();
@@ -571,7 +571,7 @@ namespace Business
         }
 
 
-        public List<ExerciseLisModelt> GetExer(int examid, int classid)
+        public List<ExerciseListModel> GetExer(int examid, int classid)
         {
             // Filter is built by text formatting; integer parameters keep it to numbers only.
             string wherestr = string.Format(" examid={0} and classid={1} ", examid, classid);
@@ -583,7 +583,7 @@ namespace Business
             return new ExerciseListDAL().GetExerciseExists(examid, classid);
         }
 
-        public ExerciseLisModelt GetExerciseLisModelt(int id)
+        public ExerciseListModel GetExerciseListModel(int id)
         {
             string wherestr = string.Format(" id={0} ", id);
             var list = new ExerciseListDAL().GetList(wherestr).ToList();

@@ -42,7 +42,7 @@ namespace DAL
         /// <summary>
         /// 增加一条数据
         /// </summary>
-        public bool Add(Model.ExerciseLisModelt model)
+        public bool Add(Model.ExerciseListModel model)
         {
             StringBuilder strSql=new StringBuilder();
             strSql.Append("insert into ExerciseList(");
@@ -110,7 +110,7 @@ namespace DAL
         /// <summary>
         /// 更新一条数据
         /// </summary>
-        public bool Update(Model.ExerciseLisModelt model)
+        public bool Update(Model.ExerciseListModel model)
         {
             StringBuilder strSql=new StringBuilder();
             strSql.Append("update ExerciseList set ");
@@ -351,7 +351,7 @@ namespace DAL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public Model.ExerciseLisModelt GetModel(int classid)
+        public Model.ExerciseListModel GetModel(int classid)
         {
             
             StringBuilder strSql=new StringBuilder();
@@ -361,7 +361,7 @@ namespace DAL
 					new SQLiteParameter("@classid", DbType.Int32,8)			};
             parameters[0].Value = classid;
 
-            Model.ExerciseLisModelt model=new Model.ExerciseLisModelt();
+            Model.ExerciseListModel model=new Model.ExerciseListModel();
             DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
             
             if(ds.Tables[0].Rows.Count>0)
@@ -378,9 +378,9 @@ namespace DAL
         /// <summary>
         /// 得到一个对象实体
         /// </summary>
-        public Model.ExerciseLisModelt DataRowToModel(DataRow row)
+        public Model.ExerciseListModel DataRowToModel(DataRow row)
         {
-            Model.ExerciseLisModelt model = new Model.ExerciseLisModelt();
+            Model.ExerciseListModel model = new Model.ExerciseListModel();
             if (row != null)
             {
                 if (row["classid"] != null && row["classid"].ToString() != "")
@@ -482,14 +482,14 @@ namespace DAL
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public IList<Model.ExerciseLisModelt> DataRowToModelList(DataSet ds)
+        public IList<Model.ExerciseListModel> DataRowToModelList(DataSet ds)
         {
-            IList<Model.ExerciseLisModelt> ExerciseLisModelts = new List<Model.ExerciseLisModelt>();
+            IList<Model.ExerciseListModel> ExerciseListModels = new List<Model.ExerciseListModel>();
             if (ds.Tables.Count > 0)
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
-                    Model.ExerciseLisModelt model = new Model.ExerciseLisModelt();
+                    Model.ExerciseListModel model = new Model.ExerciseListModel();
                     if (dr != null)
                     {
                         if (dr["classid"] != null && dr["classid"].ToString() != "")
@@ -589,16 +589,16 @@ namespace DAL
                             model.answer_biaozhun =dr["answer_biaozhun"].ToString();
                         }
                     }
-                    ExerciseLisModelts.Add(model);
+                    ExerciseListModels.Add(model);
                 }
             }
-            return ExerciseLisModelts;
+            return ExerciseListModels;
         }
 
         /// <summary>
         /// 获得数据列表
         /// </summary>
-        public IList<ExerciseLisModelt> GetList(string strWhere)
+        public IList<ExerciseListModel> GetList(string strWhere)
         {
             StringBuilder strSql=new StringBuilder();
             strSql.Append("select classid,examid,id,topic,topic_html,knowledge_id,knowledge_name,topic_pic,subject,answer,html,created,question_type,difficulty_level,answer_num,analysis,exercise_status,up_status_time,fenlei,analysis_content,parent_id,parent_topic_html,answer_biaozhun ");

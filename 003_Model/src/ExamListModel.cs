@@ -107,16 +107,16 @@ namespace Model
         /// <summary>
         /// No default; GetExerciseResults returns null while it is unset.
         /// </summary>
-        public List<ExerciseLisModelt> data { get; set; }
+        public List<ExerciseListModel> data { get; set; }
         // =================================================================================================
         /// <summary>
         /// 得到指定习题的结果
         /// </summary>
         /// <param name="exerciseID"></param>
         /// <returns></returns>
-        public ExerciseLisModelt GetExerciseResults(int exerciseID)
+        public ExerciseListModel GetExerciseResults(int exerciseID)
         {
-            ExerciseLisModelt result = null;
+            ExerciseListModel result = null;
             if (this.data != null)
             {
                 result = this.data.Find(item => item.id == exerciseID);

@@ -39,7 +39,7 @@ namespace TeacherTerminal.Tests
 
             new ExerciseBus().Add(reply, 9090, 99);
 
-            ExerciseLisModelt question = new ExerciseBus().GetExer(9090, 99).Single();
+            ExerciseListModel question = new ExerciseBus().GetExer(9090, 99).Single();
             Assert.Equal(501, question.id);
             Assert.Equal("B", question.answer);
             Assert.Equal(4, question.answer_num);

@@ -145,7 +145,7 @@ namespace TeacherTerminal.Tests
             EResultModelCollection none = new EResultModelCollection("521", CommHelp.GetTime(), "", "") { result = new List<EResultModel>() };
             foreach (int type in new[] { 1, 2, 3 })
             {
-                ExerciseLisModelt question = new ExerciseLisModelt(521) { question_type = type, answer_num = 4, answer = "1", classid = 6 };
+                ExerciseListModel question = new ExerciseListModel(521) { question_type = type, answer_num = 4, answer = "1", classid = 6 };
                 Assert.Contains("正确率：0%", Business.Question.QuestionFactory.GetQuestion(question).getResultStatisticsHtml(none));
                 Assert.Contains("width: 0%", new ExerciseBus().ExerciseStatistics(none, question, false));
                 Assert.Contains("正确率：0%", new ExerciseBus().getTrueOrFalseStatisticsHtml(none, question));

@@ -10,14 +10,14 @@ namespace Business.Question
     public class BaseExercise
     { 
 
-        public ExerciseLisModelt Model; 
+        public ExerciseListModel Model; 
         /// <summary>
         /// Up to eight options; an answer_num above 8 leaves the extra counters unused.
         /// </summary>
         public Dictionary<int, string> ChoiceAnswer = new Dictionary<int, string>();
         public Dictionary<int, string> CheckAnswer = new Dictionary<int, string>();
 
-        public BaseExercise(ExerciseLisModelt model)
+        public BaseExercise(ExerciseListModel model)
         {
             Model = model; 
             ChoiceAnswer.Add(1, "A");

@@ -6,7 +6,7 @@ namespace Business.Question
 {
     public class Blank : BaseExercise, IQuestion
     {
-        public Blank(ExerciseLisModelt model) : base(model)
+        public Blank(ExerciseListModel model) : base(model)
         { }
 
         /// <summary>

@@ -5,7 +5,7 @@ namespace Business.Question
 {
     public class ComplexQuestion : BaseExercise, IQuestion
     {
-        public ComplexQuestion(ExerciseLisModelt model) : base(model)
+        public ComplexQuestion(ExerciseListModel model) : base(model)
         { }
 
         /// <summary>

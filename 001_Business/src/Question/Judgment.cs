@@ -9,7 +9,7 @@ namespace Business.Question
 {
     public class Judgment : BaseExercise, IQuestion
     {
-        public Judgment(ExerciseLisModelt model) : base(model)
+        public Judgment(ExerciseListModel model) : base(model)
         { }
 
         public string getAnswer()

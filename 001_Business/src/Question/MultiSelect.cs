@@ -8,7 +8,7 @@ namespace Business.Question
 {
     public class MultiSelect : BaseExercise, IQuestion
     {
-        public MultiSelect(ExerciseLisModelt model) : base(model)
+        public MultiSelect(ExerciseListModel model) : base(model)
         { }
 
         public string getAnswer()

@@ -8,7 +8,7 @@ namespace Business.Question
         /// Types 1–4 map to fixed renderers, every type above 4 is compound, and 0 or negative gets
         /// the empty renderer.
         /// </summary>
-        public static IQuestion GetQuestion(ExerciseLisModelt currentExercise)
+        public static IQuestion GetQuestion(ExerciseListModel currentExercise)
         {
             if (currentExercise.question_type == 1)
             {

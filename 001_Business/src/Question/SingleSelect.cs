@@ -9,7 +9,7 @@ namespace Business.Question
 {
     public class SingleSelect : BaseExercise, IQuestion
     {
-        public SingleSelect(ExerciseLisModelt model) : base(model)
+        public SingleSelect(ExerciseListModel model) : base(model)
         {  }
 
         public string getAnswer()

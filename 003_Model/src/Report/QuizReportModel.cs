@@ -14,9 +14,9 @@ namespace Model.Report
         public QuizReportModel()
         {
             Student = new List<QuizReportStudent>();
-            ExerciseList = new List<QuziReportExerciseList>();
+            ExerciseList = new List<QuizReportExerciseList>();
         }
-        public List<QuziReportExerciseList> ExerciseList { get; set; }
+        public List<QuizReportExerciseList> ExerciseList { get; set; }
         public List<QuizReportStudent> Student { get; set; }
     }
 }

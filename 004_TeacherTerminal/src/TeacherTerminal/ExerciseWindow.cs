@@ -25,8 +25,8 @@ namespace TeacherTerminal
         ExamModel exam;
 
          CoursesModel currentCourse;
-        private List<ExerciseLisModelt> exerciseList;
-        private ExerciseLisModelt currentExercise;
+        private List<ExerciseListModel> exerciseList;
+        private ExerciseListModel currentExercise;
 
         WebBrowserEx webBrowser = new WebBrowserEx();//IE控件
 

@@ -40,7 +40,7 @@ namespace TeacherTerminal
                 ExerciseBus bus = new ExerciseBus();
                 // Each exercise adds a heading "id-title(type)", then its topic HTML with image
                 // URLs rewritten to local course files, then a dashed divider.
-                foreach (ExerciseLisModelt exercise in bus.GetExer(Convert.ToInt32(this.course.CourseID), Convert.ToInt32(this.course.ClassID)))
+                foreach (ExerciseListModel exercise in bus.GetExer(Convert.ToInt32(this.course.CourseID), Convert.ToInt32(this.course.ClassID)))
                 {
                     string questionType = CommHelp.ParseEnumName<Enum_QuestionType>(exercise.question_type.ToString()).ToString();
                     string title = CommHelp.StripHtmlTag(exercise.subject);

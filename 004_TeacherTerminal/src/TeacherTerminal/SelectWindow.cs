@@ -48,7 +48,7 @@ namespace TeacherTerminal
         /// <summary>
         /// 题目列表
         /// </summary>
-        private List<ExerciseLisModelt> exerciseList;
+        private List<ExerciseListModel> exerciseList;
 
         /// <summary>
         /// 难易度
@@ -72,7 +72,7 @@ namespace TeacherTerminal
         /// <param name="exerciseList">题目列表</param>
         /// <param name="exam">试卷实体</param>
         /// <param name="level">难易度</param>
-        public SelectWindow(List<ExerciseLisModelt> exerciseList, ExamModel exam, string level)
+        public SelectWindow(List<ExerciseListModel> exerciseList, ExamModel exam, string level)
         {
 
             this.exerciseList = exerciseList;//题目列表
@@ -118,7 +118,7 @@ namespace TeacherTerminal
             #region 添加列表元素
             // difficulty_level 1 maps to 基本概念, 2–3 to 知识应用, 4–5 to 能力拓展; any other level appears
             // in no tier.
-            List<ExerciseLisModelt> examModel = null;
+            List<ExerciseListModel> examModel = null;
             //基本概念
             if (level == "基本概念")
             {

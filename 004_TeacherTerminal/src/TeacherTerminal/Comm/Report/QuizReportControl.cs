@@ -133,7 +133,7 @@ namespace TeacherTerminal.Comm.Report
                         }
                     }
                 }
-                var quziReportExerciseList = new QuziReportExerciseList();
+                var quziReportExerciseList = new QuizReportExerciseList();
                 // Child exercises are grouped under their parent. The first child of a parent
                 // creates the group, and later children with the same parent_id are appended to
                 // it.
@@ -319,7 +319,7 @@ namespace TeacherTerminal.Comm.Report
         /// <returns></returns>
         public string GetExercisetopic(string id, string isparent)
         {
-            var exerciseLisModelt = new Business.ExerciseBus().GetExerciseLisModelt(Convert.ToInt32(id));
+            var exerciseLisModelt = new Business.ExerciseBus().GetExerciseListModel(Convert.ToInt32(id));
             string replaceImgUrlToLocalPath = "";
             if (exerciseLisModelt != null)
             {

@@ -7,7 +7,7 @@ namespace Model
     /// while ExerciseModel keeps them as strings.
     /// </summary>
     [Serializable]
-    public class ExerciseLisModelt
+    public class ExerciseListModel
     {
         /// <summary>
         /// Non-nullable, so an unset class reads as zero.
@@ -26,12 +26,12 @@ namespace Model
             get { return _examid; }
             set { _examid = value; }
         }
-        public ExerciseLisModelt()
+        public ExerciseListModel()
         { }
         /// <summary>
         /// Only the ID is set; every other member keeps its default.
         /// </summary>
-        public ExerciseLisModelt(int exerciseID)
+        public ExerciseListModel(int exerciseID)
         {
             this.id = exerciseID;
         }

@@ -6,12 +6,12 @@ namespace Model.Report
     /// One report row; IsParent marks a group heading whose children sit in ExerciseItem, otherwise
     /// Exercise holds the single question.
     /// </summary>
-    public class QuziReportExerciseList
+    public class QuizReportExerciseList
     {
         /// <summary>
         /// ExerciseItem starts empty so a leaf row can still be iterated without a null check.
         /// </summary>
-        public QuziReportExerciseList()
+        public QuizReportExerciseList()
         {
             ExerciseItem = new List<QuizReportExercise>();
         }
