@@ -166,7 +166,7 @@ namespace TeacherTerminal.Tests
             string message = "exit log " + Guid.NewGuid();
             SysLog.Log("7", CommHelp.GetTime(), "HomeTests", message);
 
-            Assert.True(new AppShutdonw().shutdown());
+            Assert.True(new AppShutdown().shutdown());
 
             Assert.DoesNotContain(SysLog.getUnsyncLogs(), l => l.content.EndsWith(message));
         }

@@ -178,7 +178,7 @@ namespace TeacherTerminal
             {
                 args.Caption = "数据正在回传，请稍后...";
                 args.Change();
-                new AppShutdonw().shutdown();
+                new AppShutdown().shutdown();
                 System.Threading.Thread.Sleep(1000);
                 args.Execute(t =>
                 {

@@ -113,7 +113,7 @@ namespace TeacherTerminal
 
         private void LoginForm_FormClosed(object sender, FormClosedEventArgs e)
         {
-            AppShutdonw appShut = new AppShutdonw();
+            AppShutdown appShut = new AppShutdown();
             appShut.shutdown();
         }
 

@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 
 namespace Business
 {
-    public class AppShutdonw
+    public class AppShutdown
     {
         /// <summary>
         /// Returns true only when online and the upload and the marking finish without throwing; offline or any
