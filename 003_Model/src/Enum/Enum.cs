@@ -228,7 +228,7 @@ namespace Model.Enum
     /// <summary>
     /// 绑定窗口状态栏显示的状态
     /// </summary>
-    public enum Enum_DisplaySatate
+    public enum Enum_DisplayState
     {
         normal,
         others,

@@ -64,7 +64,7 @@ namespace TeacherTerminal
                 //加载班级学生
                 BindTeacherClassStudent(defaultClassId);
                 //默认状态为可用
-                displayState = Enum_DisplaySatate.normal;
+                displayState = Enum_DisplayState.normal;
                 //如果未连接基站则等待连接。
                 showMessageInStatusBar("准备设备连接...");
                 LoadingHandler.Show(this, (args) =>
@@ -155,7 +155,7 @@ namespace TeacherTerminal
                 isBinded = true;
                 //绑定设备
                 int bindCount = 0;
-                displayState = Enum_DisplaySatate.others;
+                displayState = Enum_DisplayState.others;
                 showMessageInStatusBar("");
                 if (signedStudentDict.Count > 0)
                 {
@@ -219,7 +219,7 @@ namespace TeacherTerminal
                 // callback depend on.
                 currentMethod = Enum_DeviceBindWindow_CurrentMethod.bindStatus;
                 isBinded = false;
-                displayState = Enum_DisplaySatate.others;
+                displayState = Enum_DisplayState.others;
                 signedStudentDict.Clear();
                 btn_binding.Enabled = false;
                 showMessageInSignCount(0);
@@ -265,7 +265,7 @@ namespace TeacherTerminal
                 // Reloads the rows from local data so they show the current bound state. This also
                 // clears signedStudentDict before it is reseeded below.
                 BindTeacherClassStudent(defaultClassId);
-                displayState = Enum_DisplaySatate.others;
+                displayState = Enum_DisplayState.others;
                 currentMethod = Enum_DeviceBindWindow_CurrentMethod.supplementStatus;
                 //获取班级已经绑定的学生
                 List<StudentModel> studentList = StudentsBus.getBindStudentsOfClass(int.Parse(defaultClassId));
@@ -508,7 +508,7 @@ namespace TeacherTerminal
         /// <summary>
         /// 当前展示数据状态
         /// </summary>
-        private Enum_DisplaySatate displayState = Enum_DisplaySatate.normal;
+        private Enum_DisplayState displayState = Enum_DisplayState.normal;
 
         /// <summary>
         /// 签到回调
@@ -527,7 +527,7 @@ namespace TeacherTerminal
                 if (!string.IsNullOrEmpty(data.Result))
                 {
                     //当前为任务中，改变统计状态栏
-                    displayState = Enum_DisplaySatate.others;
+                    displayState = Enum_DisplayState.others;
 
                     // Student IDs are matched without regard to case. An ID that is not in the
                     // class only shows a red message.
@@ -620,7 +620,7 @@ namespace TeacherTerminal
             {
                 if (HomeForm.MainFormObject.TorteNixConnState == Enum_TorteNixConnState.Connected)
                 {
-                    if (displayState == Enum_DisplaySatate.normal || displayState == Enum_DisplaySatate.notConnected)
+                    if (displayState == Enum_DisplayState.normal || displayState == Enum_DisplayState.notConnected)
                     {
                         showMessageInStatusBar("基站 " + string.Join(",", HomeForm.MainFormObject.LstBaseConnectOK.ToArray()) + " 已连接");
                         //设置签到
@@ -637,7 +637,7 @@ namespace TeacherTerminal
                 }
                 else if (HomeForm.MainFormObject.TorteNixConnState == Enum_TorteNixConnState.notConnected)
                 {
-                    displayState = Enum_DisplaySatate.notConnected;
+                    displayState = Enum_DisplayState.notConnected;
 
                     showMessageInStatusBar("基站未连接");
                     //设置签到
