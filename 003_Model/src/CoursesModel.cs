@@ -14,7 +14,7 @@ namespace Model
         /// </summary>
         /// <param name="courseID">课件ID</param>
         /// <param name="courseTitle">课件Title</param>
-        public CoursesModel(string courseID, string courseTitle, string classID, string etype, string exercise_Ids, List<CourseWareModel> courseWareList, bool courseOffline,string didClasses,string _tupdateTime,string _fteacherid)
+        public CoursesModel(string courseID, string courseTitle, string classID, string etype, string exercise_Ids, List<CourseWareModel> courseWareList, bool courseOffline,string didClasses,string updateTime,string teacherID)
         {
             // Fields are assigned directly, so no setter logic runs; CourseWareDownLoaded is not a
             // parameter and starts false.
@@ -28,8 +28,8 @@ namespace Model
             this._didClasses = didClasses;
             // The teacher and update-time parameters arrive in the opposite order to their
             // assignments here; check argument order at call sites.
-            this._teacherid = _fteacherid;
-            this._updateTime = _tupdateTime;
+            this._teacherid = teacherID;
+            this._updateTime = updateTime;
         }
         private string _courseid;
         /// <summary>
