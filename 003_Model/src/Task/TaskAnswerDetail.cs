@@ -22,7 +22,7 @@ namespace Model.Task
         /// </summary>
         public int studentId { get; set; }
         /// <summary>
-        /// Student name; there is no doc comment, and nothing here fills it from studentId.
+        /// 学生姓名（不由 studentId 填入）
         /// </summary>
         public string name { get; set; }
         /// <summary>
