@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Model;
+using Model.Enum;
 using DAL;
 using System.IO;
 using Comm;
@@ -92,7 +93,7 @@ namespace Business
         /// </summary>
         public bool isObjectively(ExerciseListModel question)
         {
-            if (question.question_type == 2 || question.question_type == 1 || question.question_type == 3)
+            if (question.question_type == (int)Enum_QuestionType.多选题 || question.question_type == (int)Enum_QuestionType.单选题 || question.question_type == (int)Enum_QuestionType.判断题)
             {
                 return true;
             }
@@ -117,7 +118,7 @@ namespace Business
             }
             Dictionary<string, string> dicChoiceAnswerStatictics = new Dictionary<string, string>();
             StringBuilder exerciseResult = new StringBuilder("");
-            if (currentExercise.question_type == 3)
+            if (currentExercise.question_type == (int)Enum_QuestionType.判断题)
             {
                 // Type 3 is forced to two options to match the two CheckAnswer labels, whatever
                 // answer_num the question holds.
@@ -154,7 +155,7 @@ namespace Business
                         // Type 2 counts every letter contained in the answer, so "AC" adds to both
                         // A and C; type 3 matches the number text; other types need the whole
                         // answer to equal one letter.
-                        if (currentExercise.question_type == 2)
+                        if (currentExercise.question_type == (int)Enum_QuestionType.多选题)
                         {
                             if (answerTemp.Contains(item.Value))
                             {
@@ -173,7 +174,7 @@ namespace Business
                                 }
                             }
                         }
-                        else if (currentExercise.question_type == 3)
+                        else if (currentExercise.question_type == (int)Enum_QuestionType.判断题)
                         {
                             if (answerTemp == item.Key.ToString())
                             {
@@ -218,12 +219,12 @@ namespace Business
                     if (isOverQuestion)
                     {
                         progressBarClass = "error-jd";
-                        string answerChar = currentExercise.question_type == 3 ? CheckAnswer[j] : ChoiceAnswer[j];
+                        string answerChar = currentExercise.question_type == (int)Enum_QuestionType.判断题 ? CheckAnswer[j] : ChoiceAnswer[j];
                         exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + answerChar + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatictics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
                     }
                     else
                     {
-                        if (currentExercise.question_type == 3)
+                        if (currentExercise.question_type == (int)Enum_QuestionType.判断题)
                         {
                             // For type 3 the stored answer is expected to be "1" or "2", the
                             // option number, not its label.

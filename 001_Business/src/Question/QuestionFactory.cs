@@ -1,4 +1,5 @@
 using Model;
+using Model.Enum;
 
 namespace Business.Question
 {
@@ -10,23 +11,23 @@ namespace Business.Question
         /// </summary>
         public static IQuestion GetQuestion(ExerciseListModel currentExercise)
         {
-            if (currentExercise.question_type == 1)
+            if (currentExercise.question_type == (int)Enum_QuestionType.单选题)
             {
                 return new SingleSelect(currentExercise);
             }
-            else if (currentExercise.question_type == 2)
+            else if (currentExercise.question_type == (int)Enum_QuestionType.多选题)
             {
                 return new MultiSelect(currentExercise);
             }
-            else if (currentExercise.question_type == 3)
+            else if (currentExercise.question_type == (int)Enum_QuestionType.判断题)
             {
                 return new Judgment(currentExercise);
             }
-            else if (currentExercise.question_type == 4)
+            else if (currentExercise.question_type == (int)Enum_QuestionType.填空题)
             {
                 return new Blank(currentExercise);
             }
-            else if (currentExercise.question_type > 4)
+            else if (currentExercise.question_type > (int)Enum_QuestionType.填空题)
             {
                 return new ComplexQuestion(currentExercise);
             }
