@@ -52,7 +52,7 @@ namespace Business
                     Time = DateTime.Parse(l.time).ToString("yyyy-MM-dd HH:mm:ss") }))});
                 HttpRequestHelp help = new HttpRequestHelp(plist);
                 // The response is not checked, so a rejected upload does not stop the loop.
-                string rt= help.GetRequestPostData(APIUrl.ErrorLog);
+                help.GetRequestPostData(APIUrl.ErrorLog);
             }
         };
 

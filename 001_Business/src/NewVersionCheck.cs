@@ -26,7 +26,6 @@ namespace Business
         /// <returns></returns>
         public static Boolean hasNewVersion()
         {
-            HttpRequestHelp http = new HttpRequestHelp();
             //获取本地xml
             var vsLocal = NewVersionCheck.getLocalVersionFromXml();
             //获取远程xml-manifest
@@ -69,8 +68,7 @@ namespace Business
                 // Clearing the resolver stops the parser from fetching external DTDs or entities
                 // named in the downloaded manifest.
                 reader.XmlResolver = null;
-                var manifest = formatter.Deserialize(reader) as Updater.Core.Manifest;
-                return manifest;
+                return formatter.Deserialize(reader) as Updater.Core.Manifest;
             }
             catch (Exception err)
             {

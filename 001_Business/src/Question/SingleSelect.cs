@@ -22,7 +22,7 @@ namespace Business.Question
             StringBuilder sb = new StringBuilder("");
 
             //初始化记录选择选项是选择的人数
-            int[] num = new int[(int)Convert.ToInt16(Model.answer_num)];
+            int[] num = new int[Convert.ToInt16(Model.answer_num)];
             for (int i = 0; i < num.Length; i++)
             {
                 num[i] = 0;
