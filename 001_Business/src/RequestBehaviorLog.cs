@@ -11,7 +11,7 @@ namespace Business
     public static class RequestBehaviorLog
     {
         //登录
-        public static void TLogingLog()
+        public static void TLoginLog()
         {
             BehaviorLogModel json = new BehaviorLogModel();
             // SysInfo.ID must hold an integer string, otherwise Convert throws before anything is

@@ -241,7 +241,7 @@ namespace TeacherTerminal
                     }
 
                     RememberLogin(userName, password);
-                    RequestBehaviorLog.TLogingLog();
+                    RequestBehaviorLog.TLoginLog();
                     new TeacherBus().AddTeacher(SysInfo.UserName, SysInfo.ID, SysInfo.TeacherName);
                     verify = true;
                 }
