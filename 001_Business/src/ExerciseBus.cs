@@ -116,7 +116,7 @@ namespace Business
             {
                 dicStu.Add(item.StudentID, item);
             }
-            Dictionary<string, string> dicChoiceAnswerStatictics = new Dictionary<string, string>();
+            Dictionary<string, string> dicChoiceAnswerStatistics = new Dictionary<string, string>();
             StringBuilder exerciseResult = new StringBuilder("");
             if (currentExercise.question_type == (int)Enum_QuestionType.判断题)
             {
@@ -132,7 +132,7 @@ namespace Business
                 answerStatistics[i] = 0;
                 // Keys are always letters, even for type 3, so the later lookups go through
                 // ChoiceAnswer[j].
-                dicChoiceAnswerStatictics.Add(ChoiceAnswer[i + 1], "");
+                dicChoiceAnswerStatistics.Add(ChoiceAnswer[i + 1], "");
             }
 
             int all = 0;
@@ -162,15 +162,15 @@ namespace Business
                                 // A letter past answer_num, such as "E" on a four-option question,
                                 // indexes outside the array and throws.
                                 answerStatistics[item.Key - 1] += 1;
-                                if (dicChoiceAnswerStatictics[item.Value] == "")
+                                if (dicChoiceAnswerStatistics[item.Value] == "")
                                 {
                                     // Every answering student must be in the class list, or the
                                     // dictionary lookup throws.
-                                    dicChoiceAnswerStatictics[item.Value] = dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicStu[exerciseResult1.id].StudentName;
                                 }
                                 else
                                 {
-                                    dicChoiceAnswerStatictics[item.Value] = dicChoiceAnswerStatictics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
                                 }
                             }
                         }
@@ -179,13 +179,13 @@ namespace Business
                             if (answerTemp == item.Key.ToString())
                             {
                                 answerStatistics[item.Key - 1] += 1;
-                                if (dicChoiceAnswerStatictics[item.Value] == "")
+                                if (dicChoiceAnswerStatistics[item.Value] == "")
                                 {
-                                    dicChoiceAnswerStatictics[item.Value] = dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicStu[exerciseResult1.id].StudentName;
                                 }
                                 else
                                 {
-                                    dicChoiceAnswerStatictics[item.Value] = dicChoiceAnswerStatictics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
                                 }
                             }
                         }
@@ -194,13 +194,13 @@ namespace Business
                             if (answerTemp == item.Value)
                             {
                                 answerStatistics[item.Key - 1] += 1;
-                                if (dicChoiceAnswerStatictics[item.Value] == "")
+                                if (dicChoiceAnswerStatistics[item.Value] == "")
                                 {
-                                    dicChoiceAnswerStatictics[item.Value] = dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicStu[exerciseResult1.id].StudentName;
                                 }
                                 else
                                 {
-                                    dicChoiceAnswerStatictics[item.Value] = dicChoiceAnswerStatictics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
                                 }
                             }
                         }
@@ -220,7 +220,7 @@ namespace Business
                     {
                         progressBarClass = "error-jd";
                         string answerChar = currentExercise.question_type == (int)Enum_QuestionType.判断题 ? CheckAnswer[j] : ChoiceAnswer[j];
-                        exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + answerChar + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatictics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
+                        exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + answerChar + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
                     }
                     else
                     {
@@ -236,7 +236,7 @@ namespace Business
                             {
                                 progressBarClass = "correct-jd";
                             }
-                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + CheckAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatictics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
+                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + CheckAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
                         }
                         else
                         {
@@ -249,7 +249,7 @@ namespace Business
                             {
                                 progressBarClass = "correct-jd";
                             }
-                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + ChoiceAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatictics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
+                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + ChoiceAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
                         }
                     }
                 }
@@ -410,23 +410,23 @@ namespace Business
             ExamModel exam,
             double zoomFactor)
         {
-            StringBuilder infomation = new StringBuilder();
+            StringBuilder information = new StringBuilder();
             try
             {
                 IQuestion quest = Question.QuestionFactory.GetQuestion(currentExercise);
                 EResultModelCollection exerciseResults = exam.GetExerciseResults(currentExercise.id.ToString());
-                infomation.Append(quest.getAnswer());
-                infomation.Append(quest.getResultStatisticsHtml(exerciseResults));
-                infomation.Append(getQuestionAnalysisHtml(currentExercise, zoomFactor));
+                information.Append(quest.getAnswer());
+                information.Append(quest.getResultStatisticsHtml(exerciseResults));
+                information.Append(getQuestionAnalysisHtml(currentExercise, zoomFactor));
             }
             catch (Exception e)
             {
                 // On failure the partial text is kept once, in a div with HTML comments removed.
-                infomation = new StringBuilder(
-                    "<div>" + Regex.Replace(infomation.ToString(), @"<\s?!\s?-\s?-.*?-\s?-\s?>", "") + "</div>");
+                information = new StringBuilder(
+                    "<div>" + Regex.Replace(information.ToString(), @"<\s?!\s?-\s?-.*?-\s?-\s?>", "") + "</div>");
                 SysLog.Log(SysInfo.ID, CommHelp.GetTime(), "btnRight_Click", e);
             }
-            return infomation.ToString();
+            return information.ToString();
         }
 
         public void Add(JObject jO, int examid, int classid)
@@ -531,11 +531,11 @@ namespace Business
             question.examid = examid;
             question.classid = classid;
 
-            ExerciseListDAL exDAl = new ExerciseListDAL();
+            ExerciseListDAL exDal = new ExerciseListDAL();
             // The old row for this id, class and exam is deleted first so repeated saves replace
             // it rather than duplicate it.
-            exDAl.Delete(question.id, question.classid, question.examid);
-            exDAl.Add(question);
+            exDal.Delete(question.id, question.classid, question.examid);
+            exDal.Add(question);
         }
 
         /// <summary>
@@ -544,9 +544,9 @@ namespace Business
         /// <param name="classid">班级id</param>
         public void Delete(string classid, string examid)
         {
-            ExerciseListDAL exDAl = new ExerciseListDAL();
+            ExerciseListDAL exDal = new ExerciseListDAL();
             // Both ids must be numeric strings, or Convert throws.
-            exDAl.Delete(Convert.ToInt32(classid), Convert.ToInt32(examid));
+            exDal.Delete(Convert.ToInt32(classid), Convert.ToInt32(examid));
         }
 
         /// <summary>
@@ -557,8 +557,8 @@ namespace Business
         /// <param name="status">题目状态</param>
         public void UpdateExerciseStatusToUsedStatus(int id, int classid, string status, int examid)
         {
-            ExerciseListDAL exDAl = new ExerciseListDAL();
-            exDAl.UpdateStatus(id, classid, status, examid);
+            ExerciseListDAL exDal = new ExerciseListDAL();
+            exDal.UpdateStatus(id, classid, status, examid);
         }
 
         /// <summary>
@@ -567,8 +567,8 @@ namespace Business
         /// <param name="classid">班级id</param>
         public void ClearStatus(int classid, int examid)
         {
-            ExerciseListDAL exDAl = new ExerciseListDAL();
-            exDAl.ClearStatus(classid, examid);
+            ExerciseListDAL exDal = new ExerciseListDAL();
+            exDal.ClearStatus(classid, examid);
         }
 
 

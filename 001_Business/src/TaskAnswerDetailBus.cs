@@ -51,11 +51,11 @@ namespace Business
         /// Returns the students listed for the task who have no stored answer detail for the
         /// question; a student with several answer rows is counted once.
         /// </summary>
-        public List<TaskStudent> getUnAnsweredStudentByTask(int questioinId, int taskId)
+        public List<TaskStudent> getUnAnsweredStudentByTask(int questionId, int taskId)
         {
             // Reads the local cache only, so the result reflects the last UploadTaskSummary and
             // not the server.
-            var answeredStudentIds = DAL.GetTaskAnswerDetailList(taskId,questioinId).Select(x => x.studentId).Distinct().ToList();
+            var answeredStudentIds = DAL.GetTaskAnswerDetailList(taskId,questionId).Select(x => x.studentId).Distinct().ToList();
             return TaskStudentBus.GetTaskStudentList(taskId).Where(student => !answeredStudentIds.Contains(student.studentid)).ToList();
         }
 

@@ -25,8 +25,8 @@ namespace Business
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 dic.Add("taskId", taskId.ToString());
                 dic.Add("taskType", ((int)taskType).ToString());
-                List<ParameterObj> listPrame = new List<ParameterObj>() { new ParameterObj { Key = "json", Value = JsonConvert.SerializeObject ( dic) } };
-                HttpRequestHelp httpRequest = new HttpRequestHelp(listPrame);
+                List<ParameterObj> listParam = new List<ParameterObj>() { new ParameterObj { Key = "json", Value = JsonConvert.SerializeObject ( dic) } };
+                HttpRequestHelp httpRequest = new HttpRequestHelp(listParam);
                 var json =JsonNet. ReadJsonParse(httpRequest.RequestWithBytesPostData(APIUrl.questionListForTask));
                 if (json["stat"] .ToString()== "0")
                 {
@@ -57,8 +57,8 @@ namespace Business
 
         public static Model.RequestData.listQuestions GetHttpRequestQuestionModel(int taskId, string questionIds)
         {
-            List<ParameterObj> listPrame = new List<ParameterObj>() { new ParameterObj { Key = "exerciseId", Value = questionIds } };
-            HttpRequestHelp httpRequest = new HttpRequestHelp(listPrame);
+            List<ParameterObj> listParam = new List<ParameterObj>() { new ParameterObj { Key = "exerciseId", Value = questionIds } };
+            HttpRequestHelp httpRequest = new HttpRequestHelp(listParam);
             return JsonConvert.DeserializeObject<Model.RequestData.listQuestions>(httpRequest.RequestWithBytesPostData(APIUrl.ListQuestions));
 
         }

@@ -31,9 +31,9 @@ namespace Business
                 dic.Add("teacherId", teacherid);
                 dic.Add("classId", classId);
                 dic.Add("taskType", ((int)taskType).ToString());
-                List<ParameterObj> listPrame = new List<ParameterObj>() { new ParameterObj { Key = "json", Value = JsonConvert.SerializeObject (dic) } };
+                List<ParameterObj> listParam = new List<ParameterObj>() { new ParameterObj { Key = "json", Value = JsonConvert.SerializeObject (dic) } };
                 /// 请求头信息
-                HttpRequestHelp httpRequest = new HttpRequestHelp(listPrame);
+                HttpRequestHelp httpRequest = new HttpRequestHelp(listParam);
                 var json = JsonNet.ReadJsonParse(
                     httpRequest.RequestWithBytesPostData(
                         APIUrl.taskList)

@@ -23,8 +23,8 @@ namespace Business
                 Dictionary<string, string> dic = new Dictionary<string, string>();
                 dic.Add("taskId", taskId.ToString());
                 dic.Add("taskType", ((int)taskType).ToString());
-                List<Model.ParameterObj> listPrame = new List<Model.ParameterObj>() { new Model.ParameterObj { Key = "json", Value = JsonConvert.SerializeObject(dic) } };
-                HttpRequestHelp httpRequest = new HttpRequestHelp(listPrame);
+                List<Model.ParameterObj> listParam = new List<Model.ParameterObj>() { new Model.ParameterObj { Key = "json", Value = JsonConvert.SerializeObject(dic) } };
+                HttpRequestHelp httpRequest = new HttpRequestHelp(listParam);
                 var model = JsonConvert.DeserializeObject<answerForTask>(httpRequest.RequestWithBytesPostData(APIUrl.answerForTask));
                 if (model != null && model.stat == "0")
                 {
@@ -98,9 +98,9 @@ namespace Business
                     }
                     if (list.Count > 0)
                     {
-                        var tasAnswerBus = new TaskAnswerDetailBus();
-                        tasAnswerBus.DeleteTaskAnswerDetail(taskId);
-                        tasAnswerBus.AddList(list);
+                        var taskAnswerBus = new TaskAnswerDetailBus();
+                        taskAnswerBus.DeleteTaskAnswerDetail(taskId);
+                        taskAnswerBus.AddList(list);
                     }
                     if (studentlist.Count > 0)
                     {
