@@ -12,10 +12,10 @@ namespace Business
         {
             // Quotes in classid are doubled for the SQL literal, and a null classid matches an
             // empty one.
-            var l = this._dal.GetList("task_id=" + courseID + " and classid='" + (classid ?? "").Replace("'", "''") + "'");
+            var courseWares = this._dal.GetList("task_id=" + courseID + " and classid='" + (classid ?? "").Replace("'", "''") + "'");
 
             // Each matching row is updated on its own; no match leaves everything unchanged.
-            foreach (System.Data.DataRow r in l.Tables[0].Rows)
+            foreach (System.Data.DataRow r in courseWares.Tables[0].Rows)
             {
                 CourseWareModel model = this._dal.DataRowToModel(r);
                 // Stat holds the enum's integer value as a string.
@@ -26,10 +26,10 @@ namespace Business
 
         public void setNotDownLoad(int courseID, string classid)
         {
-            var l = this._dal.GetList("task_id=" + courseID + " and classid='" + (classid ?? "").Replace("'", "''") + "'");
+            var courseWares = this._dal.GetList("task_id=" + courseID + " and classid='" + (classid ?? "").Replace("'", "''") + "'");
 
 
-            foreach (System.Data.DataRow r in l.Tables[0].Rows)
+            foreach (System.Data.DataRow r in courseWares.Tables[0].Rows)
             {
                 CourseWareModel model = this._dal.DataRowToModel(r);
                 model.Stat = ((int)statEnum.NotDownLoad).ToString();

@@ -51,12 +51,12 @@ namespace Business
             // The path argument is always replaced by one built from the course folder and id.
             coursePath = SysInfo.CoursesPath + "\\" + CourseID;
             List<ExerciseListModel> list = new List<ExerciseListModel>();
-            string[] s = currentCourse.Exercise_Ids.Split(',');
+            string[] exerciseIds = currentCourse.Exercise_Ids.Split(',');
             // An id listed in Exercise_Ids with no matching JSON file is skipped without notice,
             // so the result can be shorter than the id list.
-            foreach (string examId in s)
+            foreach (string exerciseId in exerciseIds)
             {
-                string file = coursePath + "\\" + examId + ".json";
+                string file = coursePath + "\\" + exerciseId + ".json";
                 if (File.Exists(file))
                 {
                     JObject jO = JsonNet.ReadJsonFile(file);
@@ -140,11 +140,11 @@ namespace Business
             String answerTemp = string.Empty;
             if (exerciseResults.result != null)
             {
-                foreach (EResultModel exerciseResult1 in exerciseResults.result)
+                foreach (EResultModel answerResult in exerciseResults.result)
                 {
                     all++;
 
-                    answerTemp = exerciseResult1.answer;
+                    answerTemp = answerResult.answer;
 
                     // Correct only on an exact string match with the stored answer.
                     if (answerTemp == currentExercise.answer)
@@ -166,11 +166,11 @@ namespace Business
                                 {
                                     // Every answering student must be in the class list, or the
                                     // dictionary lookup throws.
-                                    dicChoiceAnswerStatistics[item.Value] = dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicStu[answerResult.id].StudentName;
                                 }
                                 else
                                 {
-                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[answerResult.id].StudentName;
                                 }
                             }
                         }
@@ -181,11 +181,11 @@ namespace Business
                                 answerStatistics[item.Key - 1] += 1;
                                 if (dicChoiceAnswerStatistics[item.Value] == "")
                                 {
-                                    dicChoiceAnswerStatistics[item.Value] = dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicStu[answerResult.id].StudentName;
                                 }
                                 else
                                 {
-                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[answerResult.id].StudentName;
                                 }
                             }
                         }
@@ -196,11 +196,11 @@ namespace Business
                                 answerStatistics[item.Key - 1] += 1;
                                 if (dicChoiceAnswerStatistics[item.Value] == "")
                                 {
-                                    dicChoiceAnswerStatistics[item.Value] = dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicStu[answerResult.id].StudentName;
                                 }
                                 else
                                 {
-                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[exerciseResult1.id].StudentName;
+                                    dicChoiceAnswerStatistics[item.Value] = dicChoiceAnswerStatistics[item.Value] + "," + dicStu[answerResult.id].StudentName;
                                 }
                             }
                         }
@@ -214,13 +214,13 @@ namespace Business
                 {
                     // Share of responders picking option j, e.g. 3 of 12 gives 25. When nobody
                     // answered, every bar is 0.
-                    decimal x = all == 0 ? 0 : (Convert.ToDecimal(answerStatistics[j - 1]) / Convert.ToDecimal(all)) * 100;
+                    decimal percent = all == 0 ? 0 : (Convert.ToDecimal(answerStatistics[j - 1]) / Convert.ToDecimal(all)) * 100;
                     // In this mode every bar shares one style and no option is marked correct.
                     if (isOverQuestion)
                     {
                         progressBarClass = "error-jd";
                         string answerChar = currentExercise.question_type == (int)Enum_QuestionType.判断题 ? CheckAnswer[j] : ChoiceAnswer[j];
-                        exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + answerChar + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
+                        exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + answerChar + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + percent + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
                     }
                     else
                     {
@@ -236,7 +236,7 @@ namespace Business
                             {
                                 progressBarClass = "correct-jd";
                             }
-                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + CheckAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
+                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + CheckAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + percent + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
                         }
                         else
                         {
@@ -249,7 +249,7 @@ namespace Business
                             {
                                 progressBarClass = "correct-jd";
                             }
-                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + ChoiceAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + x + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
+                            exerciseResult.Append("<div class=\"dtjs-wrap\"><span class=\"dtjs-left\">" + ChoiceAnswer[j] + "</span><span class=\"dtjs-mid\"><i title='" + dicChoiceAnswerStatistics[ChoiceAnswer[j]] + "' class=\"jindu " + progressBarClass + "\" style=\"width: " + percent + "%;\"></i></span><span class=\"dtjs-right\">" + answerStatistics[j - 1] + "/" + all + "</span></div>");
                         }
                     }
                 }

@@ -83,27 +83,27 @@ namespace Business
                         {
                             // Backslashes are stripped before parsing, so escaped quotes in the
                             // topic HTML do not break image URL extraction.
-                            var qest1 = CommHelp.GetHtmlImageUrlList(citem.topic.Replace("\\", ""));
-                            foreach (var qitem in qest1)
+                            var imageUrls = CommHelp.GetHtmlImageUrlList(citem.topic.Replace("\\", ""));
+                            foreach (var imageUrl in imageUrls)
                             {
-                                picUrls.Add(new string[] { qitem, citem.id.ToString() });
+                                picUrls.Add(new string[] { imageUrl, citem.id.ToString() });
                             }
                             taskExercises.Add(saveQuestionLocal(citem, taskId, item));
                         }
                     }
                     else
                     {
-                        var qest1 = CommHelp.GetHtmlImageUrlList(item.topic.Replace("\\", ""));
-                        foreach (var qitem in qest1)
+                        var imageUrls = CommHelp.GetHtmlImageUrlList(item.topic.Replace("\\", ""));
+                        foreach (var imageUrl in imageUrls)
                         {
-                            picUrls.Add(new string[] { qitem, item.id.ToString() });
+                            picUrls.Add(new string[] { imageUrl, item.id.ToString() });
                         }
                         taskExercises.Add(saveQuestionLocal(item, taskId));
                     }
-                    foreach (var qsubitem in picUrls)
+                    foreach (var picUrl in picUrls)
                     {
-                        var filepath = qsubitem[0];
-                        var id = qsubitem[1];
+                        var filepath = picUrl[0];
+                        var id = picUrl[1];
                         // Images go to TaskPath/taskId/questionId/fileName; two images with the
                         // same file name under one question overwrite each other.
                         var localpath = System.IO.Path.Combine(Model.SysInfo.TaskPath, taskId.ToString(), id, Path.GetFileName(filepath));

@@ -24,7 +24,7 @@ namespace Business
         /// <returns></returns>
         private static List<TaskInfoModel> UploadTaskInfo(string teacherid, string classId, Enum_TaskType taskType)
         {
-            List<TaskInfoModel> model = new List<TaskInfoModel>();
+            List<TaskInfoModel> tasks = new List<TaskInfoModel>();
             try
             {
                  Dictionary<string, string> dic = new Dictionary<string, string>();
@@ -60,7 +60,7 @@ namespace Business
                         task.total = item["total"].ToString();
                         task.endTime = item["endTime"].ToString();
                         task.finished = item["finished"].ToString();
-                        model.Add(task);
+                        tasks.Add(task);
                     }
                 }
             }
@@ -68,7 +68,7 @@ namespace Business
             {
                 SysLog.Log(Model.SysInfo.ID, CommHelp.GetTime(), "UploadTaskInfo", ex);
             }
-            return model;
+            return tasks;
         }
 
         /// <summary>
