@@ -47,21 +47,21 @@ namespace Business
         /// <returns></returns>
         public static bool UpdateDidClass(string courseID, string p_classid)
         {
-            // The local exam row must exist; a missing row makes m null and the field read throws.
-            ExamList el = new ExamList();
-            ExamListModel m = el.GetModelByID(courseID);
+            // The local exam row must exist; a missing row makes exam null and the field read throws.
+            ExamList examList = new ExamList();
+            ExamListModel exam = examList.GetModelByID(courseID);
             string didClasses = "";
             // Appends with a comma and never checks for duplicates, so recording a class twice
             // stores it twice, e.g. "3,3".
-            if (!string.IsNullOrEmpty(m.didClasses))
+            if (!string.IsNullOrEmpty(exam.didClasses))
             {
-                didClasses = m.didClasses + "," + p_classid;
+                didClasses = exam.didClasses + "," + p_classid;
             }
             else
             {
                 didClasses = p_classid;
             }
-            return el.UpdateDidClass(courseID, didClasses);
+            return examList.UpdateDidClass(courseID, didClasses);
         }
 
         public static bool isUsed(string courseID, string classID)
