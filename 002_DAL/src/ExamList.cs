@@ -281,7 +281,6 @@ namespace DAL
             builder.Append(" where classid=@classid ");
             SQLiteParameter[] cmdParms = new SQLiteParameter[] { new SQLiteParameter("@classid", DbType.String) };
             cmdParms[0].Value = classid;
-            Model.ExamListModel model = new Model.ExamListModel();
             DataSet set = DbHelperSQLite.Query(builder.ToString(), cmdParms);
             if (set.Tables[0].Rows.Count > 0)
             {
@@ -301,7 +300,6 @@ namespace DAL
 					};
             parameters[0].Value = id;
 
-            Model.ExamListModel model = new Model.ExamListModel();
             DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {

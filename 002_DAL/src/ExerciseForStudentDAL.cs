@@ -188,7 +188,6 @@ namespace DAL
             builder.Append(" where exerciseid=@exerciseid ");
             SQLiteParameter[] cmdParms = new SQLiteParameter[] { new SQLiteParameter("@exerciseid", DbType.Int32, 8) };
             cmdParms[0].Value = exerciseid;
-            Model.ExerciseForStudentModel model = new Model.ExerciseForStudentModel();
             DataSet set = DbHelperSQLite.Query(builder.ToString(), cmdParms);
             if (set.Tables[0].Rows.Count > 0)
             {

@@ -245,7 +245,6 @@ namespace DAL
 					new SQLiteParameter("@examid", DbType.Int32,8)			};
 			parameters[0].Value = examid;
 
-			Model.ExerciseHistoryModel model=new Model.ExerciseHistoryModel();
 			DataSet ds=DbHelperSQLite.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{

@@ -361,7 +361,6 @@ namespace DAL
 					new SQLiteParameter("@classid", DbType.Int32,8)			};
             parameters[0].Value = classid;
 
-            Model.ExerciseListModel model=new Model.ExerciseListModel();
             DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
             
             if(ds.Tables[0].Rows.Count>0)

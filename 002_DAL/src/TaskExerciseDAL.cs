@@ -144,7 +144,6 @@ namespace DAL
                     new SQLiteParameter("@taskid", DbType.Int32,8)			};
             parameters[0].Value = id;
             parameters[1].Value = taskId;
-            Model.logModel model = new Model.logModel();
             DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
             // Only the first matching row is mapped; any later duplicates for the same id and task
             // are ignored. Returns null when nothing matches.
@@ -167,7 +166,6 @@ namespace DAL
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@taskid", DbType.Int32,8)			};
             parameters[0].Value = taskId;
-            Model.logModel model = new Model.logModel();
             DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
             foreach (DataRow dr in ds.Tables[0].Rows)
             {

@@ -243,7 +243,6 @@ namespace DAL
             SQLiteParameter[] parameters = {
 					new SQLiteParameter("@taskId", DbType.Int32,4)			};
             parameters[0].Value = taskId;
-            Model.ClassListModel model = new Model.ClassListModel();
             DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {

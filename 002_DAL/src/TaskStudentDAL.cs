@@ -163,7 +163,6 @@ namespace DAL
 					new SQLiteParameter("@id", DbType.Int32,4)			};
 			parameters[0].Value = id;
 
-			Model.Task.TaskStudent model=new Model.Task.TaskStudent();
 			DataSet ds=DbHelperSQLite.Query(strSql.ToString(),parameters);
 			if(ds.Tables[0].Rows.Count>0)
 			{
@@ -192,7 +191,6 @@ namespace DAL
 					new SQLiteParameter("@taskId", DbType.Int32,8)			};
             parameters[0].Value = taskId;
 
-            Model.Task.TaskStudent model = new Model.Task.TaskStudent();
             DataSet ds = DbHelperSQLite.Query(strSql.ToString(), parameters);
             if (ds.Tables[0].Rows.Count > 0)
             {
