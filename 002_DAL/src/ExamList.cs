@@ -244,7 +244,7 @@ namespace DAL
                 }
                 if ((row["id"] != null) && (row["id"].ToString() != ""))
                 {
-                    model.id = new Nullable<int>(int.Parse(row["id"].ToString()));
+                    model.id = int.Parse(row["id"].ToString());
                 }
                 if (row["exercise_ids"] != null)
                 {
@@ -252,7 +252,7 @@ namespace DAL
                 }
                 if ((row["exercise_status"] != null) && (row["exercise_status"].ToString() != ""))
                 {
-                    model.exercise_status = new Nullable<int>(int.Parse(row["exercise_status"].ToString()));
+                    model.exercise_status = int.Parse(row["exercise_status"].ToString());
                 }
                 if (row["up_time"] != null)
                 {

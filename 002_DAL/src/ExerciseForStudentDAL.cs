@@ -159,7 +159,7 @@ namespace DAL
                 }
                 if ((row["studentid"] != null) && (row["studentid"].ToString() != ""))
                 {
-                    model.studentid = new Nullable<int>(int.Parse(row["studentid"].ToString()));
+                    model.studentid = int.Parse(row["studentid"].ToString());
                 }
                 if (row["answer"] != null)
                 {
@@ -175,7 +175,7 @@ namespace DAL
                 }
                 if ((row["upstatus"] != null) && (row["upstatus"].ToString() != ""))
                 {
-                    model.upstatus = new Nullable<int>(int.Parse(row["upstatus"].ToString()));
+                    model.upstatus = int.Parse(row["upstatus"].ToString());
                 }
             }
             return model;
