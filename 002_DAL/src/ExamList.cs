@@ -6,7 +6,6 @@ namespace DAL
     using System.Collections.Generic;
     using System.Data;
     using System.Data.SQLite;
-    using System.Runtime.CompilerServices;
     using System.Text;
 
     public class ExamList

@@ -5,7 +5,6 @@ namespace DAL
     using System;
     using System.Data;
     using System.Data.SQLite;
-    using System.Runtime.CompilerServices;
     using System.Text;
 
     public class ExerciseForStudentDAL
