@@ -46,10 +46,10 @@ namespace DAL
                 builder.Append(string.Format(" values ('{0}','{1}','{2}','{3}','{4}','','{5}','{6}','{7}','{8}','{9}');", EscapeLiteral(model.classid), model.title.Replace("'", "''"), EscapeLiteral(model.etype), EscapeLiteral(model.id), EscapeLiteral(model.exercise_ids), EscapeLiteral(model.exercise_status), EscapeLiteral(model.up_time), EscapeLiteral(model.didClasses), EscapeLiteral(model.updateTime), EscapeLiteral(model.teacherid)));
 
                 builder.Append(string.Format(" delete from CourseWares  where task_id='{0}';", EscapeLiteral(model.id)));
-                foreach (CourseWareModel model2 in model.coursewares)
+                foreach (CourseWareModel courseware in model.coursewares)
                 {
                     builder.Append("insert into CourseWares(id,task_id,title,path,remote,stat,classid)");
-                    builder.Append(string.Format(" values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}');", EscapeLiteral(model2.Id), EscapeLiteral(model2.Task_Id), model2.Title.Replace("'", "''"), model2.Path.Replace("'", "''"), model2.Remote.Replace("'", "''"), EscapeLiteral(model2.Stat), EscapeLiteral(model2.ClassId)));
+                    builder.Append(string.Format(" values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}');", EscapeLiteral(courseware.Id), EscapeLiteral(courseware.Task_Id), courseware.Title.Replace("'", "''"), courseware.Path.Replace("'", "''"), courseware.Remote.Replace("'", "''"), EscapeLiteral(courseware.Stat), EscapeLiteral(courseware.ClassId)));
                 }
             }
             DbHelperSQLite.ExecuteSqlTransaction(builder.ToString());

@@ -93,11 +93,11 @@ namespace DAL
         /// in place. The per-row results are ignored and this always returns true, even for an
         /// empty list; a null list throws when enumerated.
         /// </summary>
-        public bool addTaskExerciseList(List<Model.Task.TaskExercise> model) {
+        public bool addTaskExerciseList(List<Model.Task.TaskExercise> list) {
 
-            foreach (Model.Task.TaskExercise mo in model)
+            foreach (Model.Task.TaskExercise exercise in list)
             {
-                AddTaskExercise(mo);
+                AddTaskExercise(exercise);
             }
             return true;
         }
@@ -159,7 +159,7 @@ namespace DAL
         public IList<int> GetTaskExerciseid_List(int taskId) {
 
 
-            IList<int> taskList=new List<int>();
+            IList<int> exerciseIds=new List<int>();
             StringBuilder strSql = new StringBuilder();
             strSql.Append("select id from TaskExercise ");
             strSql.Append(" where taskid=@taskid");
@@ -171,9 +171,9 @@ namespace DAL
             {
                 // Goes through the text form of the value, so a null id becomes an empty string
                 // and int.Parse throws a FormatException.
-                taskList.Add(int.Parse(dr["id"].ToString()));
+                exerciseIds.Add(int.Parse(dr["id"].ToString()));
             }
-                return taskList;
+                return exerciseIds;
 
         }
 
