@@ -266,10 +266,10 @@ namespace DAL
                 if (row["fenlei"] != null && row["fenlei"].ToString() != "") {
 
                     model.fenlei = int.Parse(row["fenlei"].ToString());
-                    if (model.fenlei == 1) {
+                    if (model.fenlei == (int)Model.Enum.Enum_ExerciseList_FenLei.Objective) {
                         model.fenlei_str = "客观题";
                     }
-                    if (model.fenlei == 2) {
+                    if (model.fenlei == (int)Model.Enum.Enum_ExerciseList_FenLei.Subjectivity) {
                         model.fenlei_str = "主观题";
                     }
 
