@@ -571,13 +571,13 @@ namespace DAL
                         {
                             model.up_status_time = null;
                         }
-                        if (dr["analysis_content"] != null)
+                        if (dr["fenlei"] != null)
                         {
                             model.fenlei = dr["fenlei"].ToString().SafeToInt();
                         }
                         if (dr["parent_topic_html"] != null)
                         {
-                            model.parent_topic_html = dr["parent_topic_html"].ToString(); ;
+                            model.parent_topic_html = dr["parent_topic_html"].ToString();
                         }
                         if (dr["parent_id"] != null)
                         {
