@@ -37,7 +37,7 @@ namespace TeacherTerminal
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.lblversion = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
-            this.lklUpadte = new System.Windows.Forms.LinkLabel();
+            this.lklUpdate = new System.Windows.Forms.LinkLabel();
             ((System.ComponentModel.ISupportInitialize)(this.pic_logo)).BeginInit();
             this.panel_loginButton.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pb_Remember)).BeginInit();
@@ -290,18 +290,18 @@ namespace TeacherTerminal
             this.label3.TabIndex = 17;
             this.label3.Text = "屏幕分辨率建议1024*768或更高";
             // 
-            // lklUpadte
+            // lklUpdate
             // 
-            this.lklUpadte.AutoSize = true;
-            this.lklUpadte.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.lklUpadte.LinkColor = System.Drawing.Color.RoyalBlue;
-            this.lklUpadte.Location = new System.Drawing.Point(135, 354);
-            this.lklUpadte.Name = "lklUpadte";
-            this.lklUpadte.Size = new System.Drawing.Size(124, 20);
-            this.lklUpadte.TabIndex = 18;
-            this.lklUpadte.TabStop = true;
-            this.lklUpadte.Text = "有新版本,点击更新";
-            this.lklUpadte.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.lklUpdate.AutoSize = true;
+            this.lklUpdate.Font = new System.Drawing.Font("微软雅黑", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.lklUpdate.LinkColor = System.Drawing.Color.RoyalBlue;
+            this.lklUpdate.Location = new System.Drawing.Point(135, 354);
+            this.lklUpdate.Name = "lklUpdate";
+            this.lklUpdate.Size = new System.Drawing.Size(124, 20);
+            this.lklUpdate.TabIndex = 18;
+            this.lklUpdate.TabStop = true;
+            this.lklUpdate.Text = "有新版本,点击更新";
+            this.lklUpdate.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
             // 
             // LoginForm
             // 
@@ -311,7 +311,7 @@ namespace TeacherTerminal
             this.BackgroundImage = Properties.Resources.beijing;
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(490, 386);
-            this.Controls.Add(this.lklUpadte);
+            this.Controls.Add(this.lklUpdate);
             this.Controls.Add(this.label3);
             this.Controls.Add(this.lblversion);
             this.Controls.Add(this.textBox1);
@@ -368,6 +368,6 @@ namespace TeacherTerminal
         private System.Windows.Forms.TextBox textBox1;
         private System.Windows.Forms.Label lblversion;
         private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.LinkLabel lklUpadte;
+        private System.Windows.Forms.LinkLabel lklUpdate;
     }
 }

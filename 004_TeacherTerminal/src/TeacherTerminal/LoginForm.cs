@@ -79,10 +79,10 @@ namespace TeacherTerminal
                 {
                     if (versionCheckState == 1)
                     {
-                        lklUpadte.Visible = true;
+                        lklUpdate.Visible = true;
                     }
                     else
-                        lklUpadte.Visible = false;
+                        lklUpdate.Visible = false;
                  }));
                 if (versionCheckState == 1)
                 {

@@ -69,7 +69,7 @@ namespace TeacherTerminal
                     }
                 }
 
-                InitializaionForm(uploadExamList.Count);
+                InitializeForm(uploadExamList.Count);
                 UploadExamHistoryList(uploadExamList);
 
             }
@@ -112,7 +112,7 @@ namespace TeacherTerminal
             formClose_timer.Start();
         }
 
-        private void InitializaionForm(int uploadCount)
+        private void InitializeForm(int uploadCount)
         {
             count = uploadCount;
             lb_count.Text = uploadCount.ToString();

@@ -34,7 +34,7 @@ namespace TeacherTerminal.UserControls
         private TeacherTerminal.Comm.ListViewEx listViewTask;
         private ColumnHeader taskTitle;
         private ColumnHeader ViewTaskType;
-        private ColumnHeader TaksStartEndTime;
+        private ColumnHeader TaskStartEndTime;
         private ColumnHeader StudentCount;
         private ColumnHeader TaskUpload;
         private ImageList ilCourse;
@@ -66,7 +66,7 @@ namespace TeacherTerminal.UserControls
             // This must be set before the combo box is filled, because filling it triggers a load
             // that reads currentTeacherClass.
             currentTeacherClass = _teacherClass;
-            BindTakeTypeComBox();
+            BindTaskTypeComBox();
         }
         public void BindTaskList(ClassListModel _teacherClass)
         {
@@ -199,14 +199,14 @@ namespace TeacherTerminal.UserControls
         /// </summary>
         public Enum_TaskType TaskType
         {
-            // This needs a selected item, which BindTakeTypeComBox guarantees by selecting index 0
+            // This needs a selected item, which BindTaskTypeComBox guarantees by selecting index 0
             // after filling the list.
             get { return CommHelp.ParseEnumName<Enum_TaskType>(((KeyValueModel)cbx_TaskType.SelectedItem).Key); }
         }
         /// <summary>
         /// 绑定教学类型
         /// </summary>
-        private void BindTakeTypeComBox()
+        private void BindTaskTypeComBox()
         {
             cbx_TaskType.Items.Clear();
             cbx_TaskType.DisplayMember = "Key";
@@ -452,7 +452,7 @@ namespace TeacherTerminal.UserControls
             this.listViewTask = new TeacherTerminal.Comm.ListViewEx();
             this.taskTitle = new ColumnHeader();
             this.ViewTaskType = new ColumnHeader();
-            this.TaksStartEndTime = new ColumnHeader();
+            this.TaskStartEndTime = new ColumnHeader();
             this.StudentCount = new ColumnHeader();
             this.TaskUpload = new ColumnHeader();
             this.TaskInfoStart = new ColumnHeader();
@@ -491,7 +491,7 @@ namespace TeacherTerminal.UserControls
             this.listViewTask.Columns.AddRange(new ColumnHeader[] {
                 this.taskTitle,
                 this.ViewTaskType,
-                this.TaksStartEndTime,
+                this.TaskStartEndTime,
                 this.StudentCount,
                 this.TaskUpload,
                 this.TaskInfoStart});
@@ -519,11 +519,11 @@ namespace TeacherTerminal.UserControls
             this.ViewTaskType.TextAlign = HorizontalAlignment.Center;
             this.ViewTaskType.Width = 96;
             // 
-            // TaksStartEndTime
+            // TaskStartEndTime
             // 
-            this.TaksStartEndTime.Text = "起止时间";
-            this.TaksStartEndTime.TextAlign = HorizontalAlignment.Center;
-            this.TaksStartEndTime.Width = 96;
+            this.TaskStartEndTime.Text = "起止时间";
+            this.TaskStartEndTime.TextAlign = HorizontalAlignment.Center;
+            this.TaskStartEndTime.Width = 96;
             // 
             // StudentCount
             // 
