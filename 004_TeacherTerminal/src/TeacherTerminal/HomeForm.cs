@@ -664,7 +664,7 @@ namespace TeacherTerminal
         /// Items.Clear resets the selection, so setting SelectedIndex to 0 afterwards always raises
         /// SelectedIndexChanged and loads that class. With no classes the controls are enabled here.
         /// </summary>
-        private void BindClassCombox(ClassExamBus ceb, bool isDeSel=true)
+        private void BindClassCombox(ClassExamBus ceb, bool selectFirst=true)
         {
             comboBoxClass.Items.Clear();
 
@@ -675,7 +675,7 @@ namespace TeacherTerminal
                 comboBoxClass.Items.Add(classItem.ClassName);
             }
 
-            if (isDeSel && comboBoxClass.Items.Count > 0)
+            if (selectFirst && comboBoxClass.Items.Count > 0)
             {
                 comboBoxClass.SelectedIndex = 0;
             }

@@ -222,17 +222,17 @@ namespace TeacherTerminal
             {
                 HttpRequestHelp HttpRequestHelp = new HttpRequestHelp(parameters);
                 string requestUrl = APIUrl.Clogin;
-                string date = HttpRequestHelp.RequestWithBytesPostData(requestUrl);
-                JObject jsonObj_date = JObject.Parse(date);
-                int statCode = Convert.ToInt32(jsonObj_date["stat"]);
+                string result = HttpRequestHelp.RequestWithBytesPostData(requestUrl);
+                JObject jsonObject = JObject.Parse(result);
+                int statCode = Convert.ToInt32(jsonObject["stat"]);
                 if (statCode == 0)
                 {
-                    SysInfo.ID = jsonObj_date["data"]["id"].ToString();
+                    SysInfo.ID = jsonObject["data"]["id"].ToString();
                     SysInfo.UserName = userName;
                     SysInfo.Password = password;
-                    SysInfo.TeacherName = jsonObj_date["data"]["name"].ToString();
+                    SysInfo.TeacherName = jsonObject["data"]["name"].ToString();
 
-                    foreach (var item in jsonObj_date["data"]["classes"])
+                    foreach (var item in jsonObject["data"]["classes"])
                     {
                         ClassModel model = new ClassModel();
                         model.ClassId = Convert.ToInt32(item["class_id"]);
@@ -248,7 +248,7 @@ namespace TeacherTerminal
                 else
                 {
                     verify = false;
-                    ResponseMessage = jsonObj_date["msg"].ToString();
+                    ResponseMessage = jsonObject["msg"].ToString();
                 }
             }
             catch (Exception ex)

@@ -30,7 +30,7 @@ namespace TeacherTerminal
         /// restarted only after uploading. When offline it stays stopped and the form does not
         /// close by itself.
         /// </summary>
-        private void UploadResultForm_Load(object sender, EventArgs e)
+        private void UploadResultForm_Shown(object sender, EventArgs e)
         {
             formClose_timer.Stop();
             if (HttpRequestHelp.isOnline())
@@ -85,11 +85,11 @@ namespace TeacherTerminal
                 List<ParameterObj> parameterMsg = new List<ParameterObj>{
                         new ParameterObj{Key="json",Value=CommHelp.UrlEncode(JsonConvert.SerializeObject(examModel))},
                     };
-                string strRequest = new HttpRequestHelp(parameterMsg).RequestWithBytesPostData(APIUrl.UploadCAnswer);
+                string strResponse = new HttpRequestHelp(parameterMsg).RequestWithBytesPostData(APIUrl.UploadCAnswer);
                 // Only stat "0" counts as accepted. An accepted exam whose local update returns
                 // false counts as neither success nor failure, so success plus failure can be
                 // below the total.
-                if (JObject.Parse(strRequest)["stat"].ToString() == "0")
+                if (JObject.Parse(strResponse)["stat"].ToString() == "0")
                 {
                     if (ClassExamBus.updateAllExerciseHistory(examModel.examid, examModel.class_id))
                     {
@@ -303,7 +303,7 @@ namespace TeacherTerminal
             this.Text = "上传进度";
             this.TopMost = true;
             this.FormClosing += new FormClosingEventHandler(this.UploadResultForm_FormClosing);
-            this.Shown += new EventHandler(this.UploadResultForm_Load);
+            this.Shown += new EventHandler(this.UploadResultForm_Shown);
             this.Paint += new PaintEventHandler(this.UploadResultForm_Paint);
             this.ResumeLayout(false);
             this.PerformLayout();

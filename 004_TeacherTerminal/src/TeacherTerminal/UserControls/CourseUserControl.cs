@@ -63,23 +63,23 @@ namespace TeacherTerminal.UserControls
         {
             try
             {
-                ImageButton fileDownloadButton = setCourseButton(rowIndex);
-                ImageButton downloadButton = setFileButton(rowIndex);
+                ImageButton courseButton = setCourseButton(rowIndex);
+                ImageButton fileButton = setFileButton(rowIndex);
                 ImageButton startButton = setClassBeginsButton(rowIndex);
                 ImageButton previewButton = setPreviewButton(rowIndex);
 
                 if (!rowEnabled)
                 {
-                    fileDownloadButton.Enabled = false;
-                    downloadButton.Enabled = false;
+                    courseButton.Enabled = false;
+                    fileButton.Enabled = false;
                     startButton.Enabled = false;
                     previewButton.Enabled = false;
                 }
 
                 // Column indexes 2 to 5 follow the designer column order: exercises, courseware,
                 // start, preview.
-                this.listViewCourse.AddEmbeddedControl(fileDownloadButton, 2, rowIndex);
-                this.listViewCourse.AddEmbeddedControl(downloadButton, 3, rowIndex);
+                this.listViewCourse.AddEmbeddedControl(courseButton, 2, rowIndex);
+                this.listViewCourse.AddEmbeddedControl(fileButton, 3, rowIndex);
                 this.listViewCourse.AddEmbeddedControl(startButton, 4, rowIndex);
                 this.listViewCourse.AddEmbeddedControl(previewButton, 5, rowIndex);
             }
@@ -510,7 +510,7 @@ namespace TeacherTerminal.UserControls
                 {
                     Directory.CreateDirectory(tempPath);
                 }
-                DirectoryInfo dictionary = new DirectoryInfo(tempPath);
+                DirectoryInfo directoryInfo = new DirectoryInfo(tempPath);
                 try
                 {
                     // Exercise_Ids is comma-separated. Empty entries from stray commas are

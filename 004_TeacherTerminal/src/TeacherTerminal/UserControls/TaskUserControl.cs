@@ -364,7 +364,7 @@ namespace TeacherTerminal.UserControls
         }
         #endregion
 
-        #region 讲解 / 显示"TorteNixSummaryMy"
+        #region 讲解
         private void ButtonTaskStart_Click(object sender, EventArgs e)
         {
             int rowIndex = Convert.ToInt32(((ImageButton)sender).Tag.ToString());
