@@ -689,11 +689,11 @@ namespace TeacherTerminal
 
 
 
-        private void ReloadCourse(bool status)
+        private void ReloadCourse(bool refreshOffline)
         {
             try
             {
-                if (status)
+                if (refreshOffline)
                 {
                     ClassExamBus localClassExamBusiness = new ClassExamBus();
                     currentCourseList = localClassExamBusiness.getOfflineCourses(currentCourseList);
@@ -918,11 +918,11 @@ namespace TeacherTerminal
         /// Image entries are marked "true" so DownloadFile places them in the exercise's folder.
         /// The same list is returned with the entries appended.
         /// </summary>
-        private List<string[]> DownImage(string courseID, string item, string[] imgs, List<string[]> downloadOfflineUrl)
+        private List<string[]> DownImage(string courseID, string exerciseId, string[] imgs, List<string[]> downloadOfflineUrl)
         {
             foreach (string img in imgs)
             {
-                var array = new string[] { img, courseID, item.ToString(), "true" };
+                var array = new string[] { img, courseID, exerciseId, "true" };
                 downloadOfflineUrl.Add(array);
             }
 
@@ -958,15 +958,15 @@ namespace TeacherTerminal
             {
                 // classlist is a comma list whose entries carry the class id before a '|'. For
                 // "3|x,5|y" this builds ",3,5", and Substring(1) below trims it to "3,5".
-                string classid = item["classlist"].ToString();
+                string classList = item["classlist"].ToString();
                 string classIDs = "";
-                string[] classids = classid.Split(',');
-                foreach (string temp in classids)
+                string[] classids = classList.Split(',');
+                foreach (string classEntry in classids)
                 {
-                    classIDs = classIDs + "," + temp.Split('|')[0];
+                    classIDs = classIDs + "," + classEntry.Split('|')[0];
                 }
                 JArray coursewares = (JArray)item["coursewares"];
-                IList<CourseWareModel> coursewares1 = new List<CourseWareModel>();
+                IList<CourseWareModel> courseWareList = new List<CourseWareModel>();
                 foreach (JToken crs in coursewares)
                 {
                     CourseWareModel courseWare = new CourseWareModel(
@@ -979,14 +979,14 @@ namespace TeacherTerminal
                        crs["stat"].ToString(),
                        crs["created"].ToString(),
                        crs["updated"].ToString());
-                    coursewares1.Add(courseWare);
+                    courseWareList.Add(courseWare);
                 }
 
                 /***课件多班级**/
                 ExamListModel examModel = new ExamListModel();
                 examModel.classid = classIDs.Substring(1);
                 string[] examClassids = examModel.classid.Split(',');
-                foreach (string claid in examClassids)
+                foreach (string classID in examClassids)
                 {
                     // Each courseware is added once for the item's own classid (above) and again
                     // for every class in classlist. So 2 coursewares with two listed classes give
@@ -996,14 +996,14 @@ namespace TeacherTerminal
                         CourseWareModel courseWare = new CourseWareModel(
                            crs["id"].ToString(),
                            crs["task_id"].ToString(),
-                           claid,
+                           classID,
                            crs["title"].ToString(),
                            crs["path"].ToString(),
                            crs["remote"].ToString(),
                            crs["stat"].ToString(),
                            crs["created"].ToString(),
                            crs["updated"].ToString());
-                        coursewares1.Add(courseWare);
+                        courseWareList.Add(courseWare);
                     }
                 }
 
@@ -1012,7 +1012,7 @@ namespace TeacherTerminal
                 examModel.id = Convert.ToInt32(item["id"]);
                 examModel.title = item["title"].ToString();
                 examModel.exercise_status = 0;
-                examModel.coursewares = coursewares1;
+                examModel.coursewares = courseWareList;
                 examModel.didClasses = (item["didClasses"] == null ? "" : item["didClasses"].ToString());
                 examModel.updateTime = (item["updated"] == null ? "" : item["updated"].ToString());
                 examModel.teacherid = localCourse.teacherid;
@@ -1023,7 +1023,7 @@ namespace TeacherTerminal
                 // returns several items the last one wins.
                 localCourse.updateTime = examModel.updateTime;
                 localCourse.Exercise_Ids = examModel.exercise_ids;
-                localCourse.CourseWareList = coursewares1.ToList();
+                localCourse.CourseWareList = courseWareList.ToList();
             }
 
             ClassExamBus.CreateExamListData(courseModelList);

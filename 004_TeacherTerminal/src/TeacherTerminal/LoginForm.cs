@@ -220,9 +220,9 @@ namespace TeacherTerminal
                         new ParameterObj() { Key = "password", Value = info.password } };
             try
             {
-                HttpRequestHelp HttpRequestHelp = new HttpRequestHelp(parameters);
+                HttpRequestHelp httpRequestHelp = new HttpRequestHelp(parameters);
                 string requestUrl = APIUrl.Clogin;
-                string result = HttpRequestHelp.RequestWithBytesPostData(requestUrl);
+                string result = httpRequestHelp.RequestWithBytesPostData(requestUrl);
                 JObject jsonObject = JObject.Parse(result);
                 int statCode = Convert.ToInt32(jsonObject["stat"]);
                 if (statCode == 0)

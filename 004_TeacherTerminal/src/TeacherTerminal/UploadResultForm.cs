@@ -148,9 +148,9 @@ namespace TeacherTerminal
         /// </summary>
         private void UploadResultForm_Paint(object sender, PaintEventArgs e)
         {
-            int ww = Screen.PrimaryScreen.WorkingArea.Right - this.Width;
-            int hh = Screen.PrimaryScreen.WorkingArea.Bottom - this.Height;
-            Location = new Point(ww, hh);
+            int left = Screen.PrimaryScreen.WorkingArea.Right - this.Width;
+            int top = Screen.PrimaryScreen.WorkingArea.Bottom - this.Height;
+            Location = new Point(left, top);
             AnimateWindow(this.Handle, 1000, AW_SLIDE | AW_VER_NEGATIVE | AW_ACTIVE);
         }
 

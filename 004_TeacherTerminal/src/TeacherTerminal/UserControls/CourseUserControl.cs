@@ -380,14 +380,14 @@ namespace TeacherTerminal.UserControls
         /// <summary>
         /// 加载页码
         /// </summary>
-        private void ReloadCourse(bool status)
+        private void ReloadCourse(bool refreshOffline)
         {
             try
             {
-                if (status)
+                if (refreshOffline)
                 {
                     ClassExamBus bus = new ClassExamBus();
-                    // Only the status=true path refreshes the download flags. Click handlers pass
+                    // Only the refreshOffline path refreshes the download flags. Click handlers pass
                     // false after changing the in-memory course themselves.
                     currentCourseList = bus.getOfflineCourses(currentCourseList);
                 }
@@ -417,28 +417,28 @@ namespace TeacherTerminal.UserControls
                                     if (i >= currentCourseList.Count)
                                         break;
 
-                                    CoursesModel object1 = currentCourseList[i];
-                                    ListViewItem item1 = new ListViewItem(object1.CourseID);
-                                    item1.SubItems.Add(object1.CourseTitle);
+                                    CoursesModel course = currentCourseList[i];
+                                    ListViewItem listViewItem = new ListViewItem(course.CourseID);
+                                    listViewItem.SubItems.Add(course.CourseTitle);
                                     // The "True"/"False" text here is exactly what the button
                                     // setters compare against.
-                                    if (object1.CourseOffline)
-                                        item1.SubItems.Add("True");
+                                    if (course.CourseOffline)
+                                        listViewItem.SubItems.Add("True");
                                     else
-                                        item1.SubItems.Add("False");
+                                        listViewItem.SubItems.Add("False");
 
-                                    if (object1.CourseWareDownLoaded)
-                                        item1.SubItems.Add(Enum_CourseWares_Stat.Downloaded.ToString());
+                                    if (course.CourseWareDownLoaded)
+                                        listViewItem.SubItems.Add(Enum_CourseWares_Stat.Downloaded.ToString());
                                     else
-                                        item1.SubItems.Add(Enum_CourseWares_Stat.NotDownLoad.ToString());
+                                        listViewItem.SubItems.Add(Enum_CourseWares_Stat.NotDownLoad.ToString());
 
-                                    item1.SubItems.Add("");
-                                    item1.SubItems.Add("");
+                                    listViewItem.SubItems.Add("");
+                                    listViewItem.SubItems.Add("");
 
-                                    listViewCourse.Items.Add(item1);
+                                    listViewCourse.Items.Add(listViewItem);
 
                                     //设置按钮
-                                    if (!string.IsNullOrEmpty(object1.DidClasses) && object1.DidClasses.Split(',').Contains(object1.ClassID))
+                                    if (!string.IsNullOrEmpty(course.DidClasses) && course.DidClasses.Split(',').Contains(course.ClassID))
                                         listViewCourse_BindButton(i - pageStart, false);
                                     else
                                         listViewCourse_BindButton(i - pageStart);
@@ -572,13 +572,13 @@ namespace TeacherTerminal.UserControls
 
             });
         }
-        private List<string[]> DownImage(string courseID, string item, string[] imgs, List<string[]> downloadOfflineUrl)
+        private List<string[]> DownImage(string courseID, string exerciseId, string[] imgs, List<string[]> downloadOfflineUrl)
         {
             foreach (string img in imgs)
             {
                 // "true" makes DownloadFile save the image under the exercise subfolder named by
-                // item.
-                string[] url = new string[] { img, courseID, item, "true" };
+                // exerciseId.
+                string[] url = new string[] { img, courseID, exerciseId, "true" };
                 downloadOfflineUrl.Add(url);
             }
             return downloadOfflineUrl;
@@ -615,41 +615,41 @@ namespace TeacherTerminal.UserControls
                 #region courseClasses
                 // Only the part before '|' of each classlist entry is kept. "12|A,15|B" builds
                 // ",12,15", and the leading comma is dropped below to give "12,15".
-                string tempClassids = item["classlist"].ToString();
-                string tempClassId = "";
-                foreach (string itemTemp in tempClassids.Split(','))
+                string classList = item["classlist"].ToString();
+                string classIDs = "";
+                foreach (string classEntry in classList.Split(','))
                 {
-                    tempClassId = tempClassId + "," + itemTemp.Split('|')[0];
+                    classIDs = classIDs + "," + classEntry.Split('|')[0];
                 }
                 #endregion
 
                 #region CourseWareList
 
-                JArray tempJArrs = (JArray)item["coursewares"];
+                JArray coursewares = (JArray)item["coursewares"];
 
                 IList<CourseWareModel> courseWareList = new List<CourseWareModel>();
-                foreach (var data in tempJArrs)
+                foreach (var data in coursewares)
                 {
-                    CourseWareModel courseWareModellist = new CourseWareModel(data["id"].ToString(), data["task_id"].ToString(), item["classid"].ToString(), data["title"].ToString(), data["path"].ToString(), data["remote"].ToString(), data["stat"].ToString(), data["created"].ToString(), data["updated"].ToString());
-                    courseWareList.Add(courseWareModellist);
+                    CourseWareModel courseWare = new CourseWareModel(data["id"].ToString(), data["task_id"].ToString(), item["classid"].ToString(), data["title"].ToString(), data["path"].ToString(), data["remote"].ToString(), data["stat"].ToString(), data["created"].ToString(), data["updated"].ToString());
+                    courseWareList.Add(courseWare);
                 }
 
                 ExamListModel examModel = new ExamListModel();
 
                 // Substring(1) drops the leading comma. An empty classlist builds "," and ends as
                 // an empty string.
-                examModel.classid = tempClassId.Substring(1);
+                examModel.classid = classIDs.Substring(1);
 
-                foreach (string itemTemp in examModel.classid.Split(','))
+                foreach (string classID in examModel.classid.Split(','))
                 {
 
                     // Each courseware is added once more per class in classlist. Two coursewares
                     // and classlist "12|A,15|B" give 2 entries for item["classid"] plus 4 more, 6
                     // in all.
-                    foreach (var data in tempJArrs)
+                    foreach (var data in coursewares)
                     {
-                        CourseWareModel courseWareModellist = new CourseWareModel(data["id"].ToString(), data["task_id"].ToString(), itemTemp, data["title"].ToString(), data["path"].ToString(), data["remote"].ToString(), data["stat"].ToString(), data["created"].ToString(), data["updated"].ToString());
-                        courseWareList.Add(courseWareModellist);
+                        CourseWareModel courseWare = new CourseWareModel(data["id"].ToString(), data["task_id"].ToString(), classID, data["title"].ToString(), data["path"].ToString(), data["remote"].ToString(), data["stat"].ToString(), data["created"].ToString(), data["updated"].ToString());
+                        courseWareList.Add(courseWare);
                     }
                 }
 

@@ -140,21 +140,21 @@ namespace TeacherTerminal.UserControls
                             break;
                         }
 
-                        var m = currentTaskInfoList[i];
+                        var taskInfo = currentTaskInfoList[i];
                         //任务名称
-                        ListViewItem item = new ListViewItem(m.title);
+                        ListViewItem item = new ListViewItem(taskInfo.title);
                         //任务类型
-                        item.SubItems.Add(m.taskType.ToString());
+                        item.SubItems.Add(taskInfo.taskType.ToString());
                         //起止时间
-                        DateTime startTime = Convert.ToDateTime(m.startTime);
-                        DateTime endTime = Convert.ToDateTime(m.endTime);
+                        DateTime startTime = Convert.ToDateTime(taskInfo.startTime);
+                        DateTime endTime = Convert.ToDateTime(taskInfo.endTime);
                         // For example, a start of 3 March and an end of 15 April give "3/3-4/15".
                         string startEndTimeValue = string.Format("{0}/{1}-{2}/{3}", startTime.Month, startTime.Day, endTime.Month, endTime.Day);
                         item.SubItems.Add(startEndTimeValue);
                         //完成学生量
-                        item.SubItems.Add(string.Format("{0}/{1}", m.finished, m.total));
+                        item.SubItems.Add(string.Format("{0}/{1}", taskInfo.finished, taskInfo.total));
                         //任务报告下载
-                        if (m.downloaded == 1)
+                        if (taskInfo.downloaded == 1)
                         {
                             item.SubItems.Add("True");
                             //讲解
