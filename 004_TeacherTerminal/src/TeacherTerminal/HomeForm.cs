@@ -639,7 +639,7 @@ namespace TeacherTerminal
             // list, which sets the row height the buttons sit in.
             customButton.Width = 88;
             customButton.Height = 35;
-            customButton.Font = new Font("微软雅黑", (float)10.0, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
+            customButton.Font = new Font("微软雅黑", 10F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(134)));
             customButton.ForeColor = Color.White;
             customButton.SizeMode = PictureBoxSizeMode.CenterImage;
         }
@@ -941,9 +941,7 @@ namespace TeacherTerminal
 
 
             HttpRequestHelp httpRequestHelp = new HttpRequestHelp(requestParameters);
-            string requestResult = httpRequestHelp.RequestWithBytesPostData(APIUrl.ListQuestions);
-
-            return requestResult;
+            return httpRequestHelp.RequestWithBytesPostData(APIUrl.ListQuestions);
         }
 
 

@@ -221,8 +221,7 @@ namespace TeacherTerminal
             try
             {
                 HttpRequestHelp httpRequestHelp = new HttpRequestHelp(parameters);
-                string requestUrl = APIUrl.Clogin;
-                string result = httpRequestHelp.RequestWithBytesPostData(requestUrl);
+                string result = httpRequestHelp.RequestWithBytesPostData(APIUrl.Clogin);
                 JObject jsonObject = JObject.Parse(result);
                 int statCode = Convert.ToInt32(jsonObject["stat"]);
                 if (statCode == 0)

@@ -597,9 +597,7 @@ namespace TeacherTerminal.UserControls
 
             HttpRequestHelp httpRequestHelp = new HttpRequestHelp(lstParam);
 
-            string response = httpRequestHelp.RequestWithBytesPostData(APIUrl.ListQuestions);
-
-            return response;
+            return httpRequestHelp.RequestWithBytesPostData(APIUrl.ListQuestions);
         }
 
         /// <summary>
@@ -658,7 +656,7 @@ namespace TeacherTerminal.UserControls
                 examModel.etype = item["examType"].ToString();
                 examModel.exercise_ids = item["exerciseIds"].ToString();
 
-                examModel.id = Convert.ToInt32((item["id"]));
+                examModel.id = Convert.ToInt32(item["id"]);
                 examModel.title = item["title"].ToString();
                 examModel.exercise_status = 0;
                 examModel.coursewares = courseWareList;
