@@ -41,7 +41,7 @@ namespace TeacherTerminal.UserControls
         private ImageButton picbox_next;
         private ImageButton picbox_prev;
         private ImageList ilCustomButton;
-        private Label lblCourseCount;
+        private Label lblTaskCount;
         private ColumnHeader TaskInfoStart;
         private Label label1;
         private ComboBox cbx_TaskType;
@@ -127,7 +127,7 @@ namespace TeacherTerminal.UserControls
                 // works both from the loading callback and from the paging clicks.
                 listViewTask.Invoke(new Action(() =>
                 {
-                    lblCourseCount.Text = string.Format("1个月内本班学生作答的任务，共{0}条", currentTaskInfoList.Count);
+                    lblTaskCount.Text = string.Format("1个月内本班学生作答的任务，共{0}条", currentTaskInfoList.Count);
                     listViewTask.Items.Clear();
                     listViewTask.BeginUpdate();
 
@@ -211,12 +211,12 @@ namespace TeacherTerminal.UserControls
             cbx_TaskType.Items.Clear();
             cbx_TaskType.DisplayMember = "Key";
             cbx_TaskType.ValueMember = "Value";
-            foreach (var m in CommHelp.ParseEnumToDictionary<Enum_TaskType>())
+            foreach (var pair in CommHelp.ParseEnumToDictionary<Enum_TaskType>())
             {
-                KeyValueModel km = new KeyValueModel();
-                km.Key = m.Key;
-                km.Value = m.Value;
-                cbx_TaskType.Items.Add(km);
+                KeyValueModel keyValue = new KeyValueModel();
+                keyValue.Key = pair.Key;
+                keyValue.Value = pair.Value;
+                cbx_TaskType.Items.Add(keyValue);
             }
             // Setting the index raises SelectedIndexChanged, and that is what first loads the
             // list.
@@ -233,13 +233,13 @@ namespace TeacherTerminal.UserControls
         {
             try
             {
-                ImageButton customCourseButton = setCourseButton(rowIndex);
-                ImageButton customClassBeginsButton = setClassBeginsButton(rowIndex);
+                ImageButton taskUploadButton = setTaskUploadButton(rowIndex);
+                ImageButton taskStartButton = setTaskStartButton(rowIndex);
 
                 // Columns 4 and 5 are TaskUpload and TaskInfoStart; these numbers must follow the
                 // column order set in InitializeComponent.
-                listViewTask.AddEmbeddedControl(customCourseButton, 4, rowIndex);
-                listViewTask.AddEmbeddedControl(customClassBeginsButton, 5, rowIndex);
+                listViewTask.AddEmbeddedControl(taskUploadButton, 4, rowIndex);
+                listViewTask.AddEmbeddedControl(taskStartButton, 5, rowIndex);
             }
             catch (Exception ex)
             {
@@ -252,7 +252,7 @@ namespace TeacherTerminal.UserControls
         /// </summary>
         /// <param name="rowIndex"></param>
         /// <returns></returns>
-        private ImageButton setCourseButton(int rowIndex)
+        private ImageButton setTaskUploadButton(int rowIndex)
         {
             ImageButton customButton = new ImageButton();
             formatCustomButton(customButton);
@@ -285,7 +285,7 @@ namespace TeacherTerminal.UserControls
         /// </summary>
         /// <param name="rowIndex"></param>
         /// <returns></returns>
-        private ImageButton setClassBeginsButton(int rowIndex)
+        private ImageButton setTaskStartButton(int rowIndex)
         {
             ImageButton customButton = new ImageButton();
             formatCustomButton(customButton);
@@ -460,7 +460,7 @@ namespace TeacherTerminal.UserControls
             this.picbox_next = new ImageButton();
             this.picbox_prev = new ImageButton();
             this.ilCustomButton = new ImageList(this.components);
-            this.lblCourseCount = new Label();
+            this.lblTaskCount = new Label();
             this.label1 = new Label();
             this.cbx_TaskType = new ComboBox();
             this.pictureBox1 = new PictureBox();
@@ -591,16 +591,16 @@ namespace TeacherTerminal.UserControls
             this.ilCustomButton.Images.SetKeyName(3, "button3.png");
             this.ilCustomButton.Images.SetKeyName(4, "button_enabled.png");
             // 
-            // lblCourseCount
+            // lblTaskCount
             // 
-            this.lblCourseCount.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            this.lblCourseCount.Font = new Font("微软雅黑", 10.25F);
-            this.lblCourseCount.Location = new Point(199, 0);
-            this.lblCourseCount.Name = "lblCourseCount";
-            this.lblCourseCount.Size = new Size(265, 24);
-            this.lblCourseCount.TabIndex = 4;
-            this.lblCourseCount.Text = "1个月内本班学生作答的任务，共16条";
-            this.lblCourseCount.TextAlign = ContentAlignment.MiddleCenter;
+            this.lblTaskCount.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            this.lblTaskCount.Font = new Font("微软雅黑", 10.25F);
+            this.lblTaskCount.Location = new Point(199, 0);
+            this.lblTaskCount.Name = "lblTaskCount";
+            this.lblTaskCount.Size = new Size(265, 24);
+            this.lblTaskCount.TabIndex = 4;
+            this.lblTaskCount.Text = "1个月内本班学生作答的任务，共16条";
+            this.lblTaskCount.TextAlign = ContentAlignment.MiddleCenter;
             // 
             // label1
             // 
@@ -643,7 +643,7 @@ namespace TeacherTerminal.UserControls
             this.Controls.Add(this.cbx_TaskType);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.splitContainer1);
-            this.Controls.Add(this.lblCourseCount);
+            this.Controls.Add(this.lblTaskCount);
             this.Name = "TaskUserControl";
             this.Size = new Size(865, 581);
             this.Load += new EventHandler(this.TaskUserControl_Load);
