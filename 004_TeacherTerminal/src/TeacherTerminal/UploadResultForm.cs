@@ -58,9 +58,9 @@ namespace TeacherTerminal
         {
             try
             {
-                List<ExerciseHistoryModel> getUploadList = ExerciseHistoryBus.GetUnUploadResultList(SysInfo.ID);
+                List<ExerciseHistoryModel> unUploadedList = ExerciseHistoryBus.GetUnUploadResultList(SysInfo.ID);
                 List<ExamModel> uploadExamList = new List<ExamModel>();
-                foreach (KeyValueModel keyValue in getDistinctByExam(getUploadList))
+                foreach (KeyValueModel keyValue in getDistinctByExam(unUploadedList))
                 {
                     ExamModel examModel = ClassExamBus.CreateUploadExamModel(keyValue.Key, keyValue.Value);
                     if (examModel != null)

@@ -240,8 +240,8 @@ namespace TeacherTerminal.UserControls
                                     // Download entries are laid out as [url, courseID, subfolder,
                                     // isImage]. "false" saves the file directly under the course
                                     // folder.
-                                    string[] url1 = new string[] { coursewareItem.Remote, courseID, string.Empty, "false" };
-                                    downloadOfflineUrl.Add(url1);
+                                    string[] url = new string[] { coursewareItem.Remote, courseID, string.Empty, "false" };
+                                    downloadOfflineUrl.Add(url);
                                 }
                             }
                             // This runs after every entry has been attempted, because
