@@ -27,7 +27,7 @@ namespace TeacherTerminal {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ExerciseWindow));
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.plAR = new System.Windows.Forms.Panel();
-            this.arContrainer = new TeacherTerminal.Comm.ARLib.ARContrainer();
+            this.arContainer = new TeacherTerminal.Comm.ARLib.ARContainer();
             this.skinPanel_title = new System.Windows.Forms.Panel();
             this.lblTJ = new System.Windows.Forms.Label();
             this.btn_QuziReport = new System.Windows.Forms.ImageButton();
@@ -87,23 +87,23 @@ namespace TeacherTerminal {
             | System.Windows.Forms.AnchorStyles.Right)));
             this.plAR.BackColor = System.Drawing.Color.White;
             this.plAR.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.plAR.Controls.Add(this.arContrainer);
+            this.plAR.Controls.Add(this.arContainer);
             this.plAR.Location = new System.Drawing.Point(322, 470);
             this.plAR.Name = "plAR";
             this.plAR.Size = new System.Drawing.Size(761, 100);
             this.plAR.TabIndex = 0;
             this.plAR.Visible = false;
             // 
-            // arContrainer
+            // arContainer
             // 
-            this.arContrainer.BackColor = System.Drawing.Color.White;
-            this.arContrainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.arContrainer.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.arContrainer.Location = new System.Drawing.Point(0, 0);
-            this.arContrainer.Margin = new System.Windows.Forms.Padding(6);
-            this.arContrainer.Name = "arContrainer";
-            this.arContrainer.Size = new System.Drawing.Size(759, 98);
-            this.arContrainer.TabIndex = 0;
+            this.arContainer.BackColor = System.Drawing.Color.White;
+            this.arContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.arContainer.Font = new System.Drawing.Font("微软雅黑", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.arContainer.Location = new System.Drawing.Point(0, 0);
+            this.arContainer.Margin = new System.Windows.Forms.Padding(6);
+            this.arContainer.Name = "arContainer";
+            this.arContainer.Size = new System.Drawing.Size(759, 98);
+            this.arContainer.TabIndex = 0;
             // 
             // skinPanel_title
             // 
@@ -533,7 +533,7 @@ namespace TeacherTerminal {
         private System.Windows.Forms.ImageButton btnLast;
         private System.Windows.Forms.ImageButton btnShowAnswer;
         private System.Windows.Forms.Panel plAR;
-        private Comm.ARLib.ARContrainer arContrainer;
+        private Comm.ARLib.ARContainer arContainer;
         private System.Windows.Forms.Label lblzoom;
         private System.Windows.Forms.ImageButton btnSelect3;
         private System.Windows.Forms.ImageButton btnSelect2;

@@ -314,7 +314,7 @@ namespace TeacherTerminal
                     {
                         DispExerciseResults();
                         isShowResult = true;
-                        arContrainer.ShowResult();
+                        arContainer.ShowResult();
                     }
                     else if(btnRight.Enabled)
                     {
@@ -406,7 +406,7 @@ namespace TeacherTerminal
                         , eresult.answer, KeyTime.ToString(), currentTeacherClass.ClassID, currentExercise.parent_id.Value, "0");
 
                     // The panel gets the display form, for example "正确" rather than "1".
-                    arContrainer.AddAR(student_id, eresult.name, getFormatStrByQT((
+                    arContainer.AddAR(student_id, eresult.name, getFormatStrByQT((
                         Enum_QuestionType)currentExercise.question_type.Value, KeyValue,false), isShowResult);
 
                     statisticsContent();
@@ -553,7 +553,7 @@ namespace TeacherTerminal
         {
             DispExerciseResults();
             isShowResult = true;
-            arContrainer.ShowResult();
+            arContainer.ShowResult();
         }
 
         //显示正确答案
@@ -975,7 +975,7 @@ namespace TeacherTerminal
         /// </summary>
         private void InitAnswerDisplay()
         {
-            arContrainer.ClearARs();
+            arContainer.ClearARs();
             foreach (var student in bindedStudents)
             {
                 try
@@ -996,7 +996,7 @@ namespace TeacherTerminal
                                 item.SubItems[StudentAnswer.Index].Text = "已回答";
                                 item.SubItems[StudentKeyTime.Index].Text = eresult.duration;
 
-                                arContrainer.AddAR(student.StudentID, student.StudentName,getFormatStrByHistraryQT((Enum_QuestionType)currentExercise.question_type.Value,eresult.answer), false);
+                                arContainer.AddAR(student.StudentID, student.StudentName,getFormatStrByHistraryQT((Enum_QuestionType)currentExercise.question_type.Value,eresult.answer), false);
                             }
                         }
                     }
@@ -1257,7 +1257,7 @@ namespace TeacherTerminal
         {
             // Example: the third of 10 exercises with 12 of 40 bound students answered gives
             // "试题：3/10 已作答：12/40".
-            lblTJ.Text = "试题：" + (questionIndexInList + 1) + "/" + exerciseList.Count + " 已作答：" + arContrainer.ARCount + "/" + bindedStudentCount;
+            lblTJ.Text = "试题：" + (questionIndexInList + 1) + "/" + exerciseList.Count + " 已作答：" + arContainer.ARCount + "/" + bindedStudentCount;
         }
 
         #endregion

@@ -7,7 +7,7 @@ namespace TeacherTerminal.Comm.ARLib
     /// <summary>
     /// »Ћ¬Тї–√т
     /// </summary>
-    public class ARContrainer : UserControl
+    public class ARContainer : UserControl
     {
         /// <summary>
         /// This counts only tiles added through AddAR. Tiles added by AddARs are not tracked in the
@@ -29,7 +29,7 @@ namespace TeacherTerminal.Comm.ARLib
         /// <summary>
         /// ќпkg£ͱ 
         /// </summary>
-        public ARContrainer()
+        public ARContainer()
         {
             // Assigning base.Font bypasses the overridden setter, which walks flPanel.Controls
             // while flPanel is still null before InitializeComponent.
@@ -193,13 +193,13 @@ namespace TeacherTerminal.Comm.ARLib
             this.flPanel.Size = new System.Drawing.Size(175, 75);
             this.flPanel.TabIndex = 0;
             // 
-            // ARContrainer
+            // ARContainer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.LightGray;
             this.Controls.Add(this.flPanel);
-            this.Name = "ARContrainer";
+            this.Name = "ARContainer";
             this.Size = new System.Drawing.Size(175, 75);
             this.ResumeLayout(false);
         }
