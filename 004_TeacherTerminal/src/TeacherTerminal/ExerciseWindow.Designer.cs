@@ -30,7 +30,7 @@ namespace TeacherTerminal {
             this.arContainer = new TeacherTerminal.Comm.ARLib.ARContainer();
             this.skinPanel_title = new System.Windows.Forms.Panel();
             this.lblTJ = new System.Windows.Forms.Label();
-            this.btn_QuziReport = new System.Windows.Forms.ImageButton();
+            this.btn_QuizReport = new System.Windows.Forms.ImageButton();
             this.btnSelect2 = new System.Windows.Forms.ImageButton();
             this.btnSelect3 = new System.Windows.Forms.ImageButton();
             this.btnSelect1 = new System.Windows.Forms.ImageButton();
@@ -54,7 +54,7 @@ namespace TeacherTerminal {
             this.btnStop = new System.Windows.Forms.ImageButton();
             this.plAR.SuspendLayout();
             this.skinPanel_title.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.btn_QuziReport)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btn_QuizReport)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSelect2)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSelect3)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSelect1)).BeginInit();
@@ -111,7 +111,7 @@ namespace TeacherTerminal {
             | System.Windows.Forms.AnchorStyles.Right)));
             this.skinPanel_title.BackColor = System.Drawing.Color.Transparent;
             this.skinPanel_title.Controls.Add(this.lblTJ);
-            this.skinPanel_title.Controls.Add(this.btn_QuziReport);
+            this.skinPanel_title.Controls.Add(this.btn_QuizReport);
             this.skinPanel_title.Controls.Add(this.btnSelect2);
             this.skinPanel_title.Controls.Add(this.btnSelect3);
             this.skinPanel_title.Controls.Add(this.btnSelect1);
@@ -133,21 +133,21 @@ namespace TeacherTerminal {
             this.lblTJ.TabIndex = 27;
             this.lblTJ.Text = "试题：0/0 已作答：0/0";
             // 
-            // btn_QuziReport
+            // btn_QuizReport
             // 
-            this.btn_QuziReport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btn_QuziReport.DialogResult = System.Windows.Forms.DialogResult.None;
-            this.btn_QuziReport.DownImage = global::TeacherTerminal.Properties.Resources.button_quzireport_down;
-            this.btn_QuziReport.EnabledImage = global::TeacherTerminal.Properties.Resources.button_quzireport_enabled;
-            this.btn_QuziReport.HoverImage = global::TeacherTerminal.Properties.Resources.button_quzireport_move;
-            this.btn_QuziReport.Location = new System.Drawing.Point(981, 20);
-            this.btn_QuziReport.Name = "btn_QuziReport";
-            this.btn_QuziReport.NormalImage = global::TeacherTerminal.Properties.Resources.button_quzireport;
-            this.btn_QuziReport.Size = new System.Drawing.Size(112, 36);
-            this.btn_QuziReport.TabIndex = 26;
-            this.btn_QuziReport.TabStop = false;
-            this.btn_QuziReport.Tag = "能力拓展";
-            this.btn_QuziReport.Click += new System.EventHandler(this.btn_QuziReport_Click);
+            this.btn_QuizReport.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.btn_QuizReport.DialogResult = System.Windows.Forms.DialogResult.None;
+            this.btn_QuizReport.DownImage = global::TeacherTerminal.Properties.Resources.button_quzireport_down;
+            this.btn_QuizReport.EnabledImage = global::TeacherTerminal.Properties.Resources.button_quzireport_enabled;
+            this.btn_QuizReport.HoverImage = global::TeacherTerminal.Properties.Resources.button_quzireport_move;
+            this.btn_QuizReport.Location = new System.Drawing.Point(981, 20);
+            this.btn_QuizReport.Name = "btn_QuizReport";
+            this.btn_QuizReport.NormalImage = global::TeacherTerminal.Properties.Resources.button_quzireport;
+            this.btn_QuizReport.Size = new System.Drawing.Size(112, 36);
+            this.btn_QuizReport.TabIndex = 26;
+            this.btn_QuizReport.TabStop = false;
+            this.btn_QuizReport.Tag = "能力拓展";
+            this.btn_QuizReport.Click += new System.EventHandler(this.btn_QuizReport_Click);
             // 
             // btnSelect2
             // 
@@ -488,7 +488,7 @@ namespace TeacherTerminal {
             this.plAR.ResumeLayout(false);
             this.skinPanel_title.ResumeLayout(false);
             this.skinPanel_title.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.btn_QuziReport)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btn_QuizReport)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSelect2)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSelect3)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnSelect1)).EndInit();
@@ -539,7 +539,7 @@ namespace TeacherTerminal {
         private System.Windows.Forms.ImageButton btnSelect2;
         private System.Windows.Forms.ImageButton btnSelect1;
         private System.Windows.Forms.Label lblTJ;
-        private System.Windows.Forms.ImageButton btn_QuziReport;
+        private System.Windows.Forms.ImageButton btn_QuizReport;
         private System.Windows.Forms.ImageList imageList1;
     }
 }

@@ -523,7 +523,7 @@ namespace TeacherTerminal
                     btnSelect2.Enabled = false;
                     btnSelect3.Enabled = false;
                     btnRight.Enabled = false;
-                    btn_QuziReport.Enabled = false;
+                    btn_QuizReport.Enabled = false;
                     //清除已有选择
                     InitAnswerDisplay();
 
@@ -930,7 +930,7 @@ namespace TeacherTerminal
                     btnSelect2.Enabled = false;
                     btnSelect3.Enabled = false;
                     btnRight.Enabled = false;
-                    btn_QuziReport.Enabled = false;
+                    btn_QuizReport.Enabled = false;
                     //清除已有选择
                     InitAnswerDisplay();
 
@@ -1066,7 +1066,7 @@ namespace TeacherTerminal
         {
             // The report and the browser share split_brower.Panel1, so the report is closed before
             // the panel is cleared.
-            CloseQuziReport();
+            CloseQuizReport();
             split_brower.Panel1.Controls.Clear();
             // Strips HTML comments. The pattern also accepts single spaces between the characters
             // of "<!--" and "-->".
@@ -1102,7 +1102,7 @@ namespace TeacherTerminal
                 btnSelect2.Enabled = true;
                 btnSelect3.Enabled = true;
                 btnRight.Enabled = true;
-                btn_QuziReport.Enabled = true;
+                btn_QuizReport.Enabled = true;
                 HomeForm.MainFormObject.Cho.Stop();
 
                 //将后台答题结果填入
@@ -1264,7 +1264,7 @@ namespace TeacherTerminal
         /// <summary>
         /// Toggles the report. The zoom controls are hidden while the report is open.
         /// </summary>
-        private void btn_QuziReport_Click(object sender, EventArgs e)
+        private void btn_QuizReport_Click(object sender, EventArgs e)
         {
             if (report == null)
             {
@@ -1272,10 +1272,10 @@ namespace TeacherTerminal
                 pbZoomIn.Visible = false;
                 pbZoomOut.Visible = false;
                 report = new QuizReportControl();
-                report.PaintQuziReoprt(this.split_brower.Panel1.Width, this.split_brower.Panel1.Height);
+                report.PaintQuizReport(this.split_brower.Panel1.Width, this.split_brower.Panel1.Height);
                 report.closeAction += () =>
                 {
-                    this.CloseQuziReport();
+                    this.CloseQuizReport();
                 };
 
                 this.split_brower.Panel1.Controls.Add(report);
@@ -1284,11 +1284,11 @@ namespace TeacherTerminal
             }
             else
             {
-                this.CloseQuziReport();
+                this.CloseQuizReport();
             }
         }
 
-        public void CloseQuziReport()
+        public void CloseQuizReport()
         {
             if (report != null)
             {
@@ -1307,7 +1307,7 @@ namespace TeacherTerminal
             if (report != null)
             {
                 // Keeps the report sized to the panel whenever the panel repaints.
-                report.PaintQuziReoprt(this.split_brower.Panel1.Width, this.split_brower.Panel1.Height);
+                report.PaintQuizReport(this.split_brower.Panel1.Width, this.split_brower.Panel1.Height);
             }
         }
     }

@@ -133,16 +133,16 @@ namespace TeacherTerminal.Comm.Report
                         }
                     }
                 }
-                var quziReportExerciseList = new QuizReportExerciseList();
+                var quizReportExerciseList = new QuizReportExerciseList();
                 // Child exercises are grouped under their parent. The first child of a parent
                 // creates the group, and later children with the same parent_id are appended to
                 // it.
                 if (item.parent_id != null && item.parent_id != 0)
                 {
-                    quziReportExerciseList.IsParent = true;
-                    quziReportExerciseList.ParentId = item.parent_id.ToString().SafeToInt();
-                    quziReportExerciseList.id = item.id;
-                    quziReportExerciseList.Title = item.parent_topic_html;
+                    quizReportExerciseList.IsParent = true;
+                    quizReportExerciseList.ParentId = item.parent_id.ToString().SafeToInt();
+                    quizReportExerciseList.id = item.id;
+                    quizReportExerciseList.Title = item.parent_topic_html;
                     var list = quizReportData.ExerciseList.Find(d => d.ParentId == item.parent_id);
                     if (list != null)
                     {
@@ -153,15 +153,15 @@ namespace TeacherTerminal.Comm.Report
                     }
                     else
                     {
-                        quziReportExerciseList.ExerciseItem.Add(quizReportExercise);
-                        quizReportData.ExerciseList.Add(quziReportExerciseList);
+                        quizReportExerciseList.ExerciseItem.Add(quizReportExercise);
+                        quizReportData.ExerciseList.Add(quizReportExerciseList);
                         continue;
                     }
                 }
 
-                quziReportExerciseList.IsParent = false;
-                quziReportExerciseList.Exercise = quizReportExercise;
-                quizReportData.ExerciseList.Add(quziReportExerciseList);
+                quizReportExerciseList.IsParent = false;
+                quizReportExerciseList.Exercise = quizReportExercise;
+                quizReportData.ExerciseList.Add(quizReportExerciseList);
             }
 
             // Sorting happens only after every exercise has been counted, so the order reflects
@@ -319,19 +319,19 @@ namespace TeacherTerminal.Comm.Report
         /// <returns></returns>
         public string GetExercisetopic(string id, string isparent)
         {
-            var exerciseLisModelt = new Business.ExerciseBus().GetExerciseListModel(Convert.ToInt32(id));
+            var exerciseListModel = new Business.ExerciseBus().GetExerciseListModel(Convert.ToInt32(id));
             string replaceImgUrlToLocalPath = "";
-            if (exerciseLisModelt != null)
+            if (exerciseListModel != null)
             {
                 // An isparent of "0" returns the parent's stem with its images. Any other value
                 // returns the exercise's own topic. An unknown id yields an empty string.
                 if (isparent == "0")
                 {
-                    replaceImgUrlToLocalPath = CommHelp.ReplaceImgUrlToLocalPath(exerciseLisModelt.parent_id.ToString(), exerciseLisModelt.parent_topic_html, exerciseLisModelt.examid.ToString(), Model.SysInfo.CoursesPath);
+                    replaceImgUrlToLocalPath = CommHelp.ReplaceImgUrlToLocalPath(exerciseListModel.parent_id.ToString(), exerciseListModel.parent_topic_html, exerciseListModel.examid.ToString(), Model.SysInfo.CoursesPath);
                 }
                 else
                 {
-                    replaceImgUrlToLocalPath = CommHelp.ReplaceImgUrlToLocalPath(exerciseLisModelt.id.ToString(), exerciseLisModelt.topic, exerciseLisModelt.examid.ToString(), Model.SysInfo.CoursesPath);
+                    replaceImgUrlToLocalPath = CommHelp.ReplaceImgUrlToLocalPath(exerciseListModel.id.ToString(), exerciseListModel.topic, exerciseListModel.examid.ToString(), Model.SysInfo.CoursesPath);
                 }
             }
             return replaceImgUrlToLocalPath;
@@ -351,7 +351,7 @@ namespace TeacherTerminal.Comm.Report
         /// </summary>
         /// <param name="width"></param>
         /// <param name="height"></param>
-        public void PaintQuziReoprt(int width, int height)
+        public void PaintQuizReport(int width, int height)
         {
             int x = 0;
             int y = 0;
