@@ -20,7 +20,7 @@ namespace TeacherTerminal.Comm.Report
         /// The page file is read from the application folder, so this relative location must ship
         /// alongside the executable.
         /// </summary>
-        private static readonly string htmlPath = Application.StartupPath + "\\Comm\\html\\quzireport.html";
+        private static readonly string htmlPath = Application.StartupPath + "\\Comm\\html\\quizreport.html";
         /// <summary>
         /// µІЗ°їОіМ
         /// </summary>
