@@ -43,7 +43,7 @@ namespace SHDocVw {
     }
   }
 
-  // Completed here (stand-in, written from ExerciseWindow.WebbroswerZoom, the only caller):
+  // Completed here (stand-in, written from ExerciseWindow.WebBrowserZoom, the only caller):
   // IWebBrowser, OLECMDID and WebBrowser. Under Mono the browser has no COM object behind
   // ActiveXInstance, so the cast/ExecWB fails and the caller's catch blocks take over.
 

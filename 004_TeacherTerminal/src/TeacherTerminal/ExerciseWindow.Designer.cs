@@ -46,7 +46,7 @@ namespace TeacherTerminal {
             this.pbZoomOut = new System.Windows.Forms.ImageButton();
             this.pbZoomIn = new System.Windows.Forms.ImageButton();
             this.lblzoom = new System.Windows.Forms.Label();
-            this.split_brower = new System.Windows.Forms.SplitContainer();
+            this.split_browser = new System.Windows.Forms.SplitContainer();
             this.btnShowAnswer = new System.Windows.Forms.ImageButton();
             this.btnNext = new System.Windows.Forms.ImageButton();
             this.btnLast = new System.Windows.Forms.ImageButton();
@@ -65,9 +65,9 @@ namespace TeacherTerminal {
             this.skinSplitContainer_content.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pbZoomOut)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbZoomIn)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.split_brower)).BeginInit();
-            this.split_brower.Panel2.SuspendLayout();
-            this.split_brower.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.split_browser)).BeginInit();
+            this.split_browser.Panel2.SuspendLayout();
+            this.split_browser.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.btnShowAnswer)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnNext)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnLast)).BeginInit();
@@ -244,7 +244,7 @@ namespace TeacherTerminal {
             this.skinSplitContainer_content.Panel2.Controls.Add(this.pbZoomOut);
             this.skinSplitContainer_content.Panel2.Controls.Add(this.pbZoomIn);
             this.skinSplitContainer_content.Panel2.Controls.Add(this.lblzoom);
-            this.skinSplitContainer_content.Panel2.Controls.Add(this.split_brower);
+            this.skinSplitContainer_content.Panel2.Controls.Add(this.split_browser);
             this.skinSplitContainer_content.Panel2MinSize = 0;
             this.skinSplitContainer_content.Size = new System.Drawing.Size(1106, 575);
             this.skinSplitContainer_content.SplitterDistance = 310;
@@ -346,31 +346,31 @@ namespace TeacherTerminal {
             this.lblzoom.Text = "1.0";
             this.lblzoom.Visible = false;
             // 
-            // split_brower
+            // split_browser
             // 
-            this.split_brower.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.split_brower.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.split_brower.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
-            this.split_brower.Location = new System.Drawing.Point(0, 0);
-            this.split_brower.Name = "split_brower";
-            this.split_brower.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.split_browser.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.split_browser.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.split_browser.FixedPanel = System.Windows.Forms.FixedPanel.Panel2;
+            this.split_browser.Location = new System.Drawing.Point(0, 0);
+            this.split_browser.Name = "split_browser";
+            this.split_browser.Orientation = System.Windows.Forms.Orientation.Horizontal;
             // 
-            // split_brower.Panel1
+            // split_browser.Panel1
             // 
-            this.split_brower.Panel1.BackColor = System.Drawing.Color.White;
-            this.split_brower.Panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.split_brower_Panel1_Paint);
+            this.split_browser.Panel1.BackColor = System.Drawing.Color.White;
+            this.split_browser.Panel1.Paint += new System.Windows.Forms.PaintEventHandler(this.split_browser_Panel1_Paint);
             // 
-            // split_brower.Panel2
+            // split_browser.Panel2
             // 
-            this.split_brower.Panel2.Controls.Add(this.btnShowAnswer);
-            this.split_brower.Panel2.Controls.Add(this.btnNext);
-            this.split_brower.Panel2.Controls.Add(this.btnLast);
-            this.split_brower.Panel2.Controls.Add(this.btnRight);
-            this.split_brower.Panel2.Controls.Add(this.btnStop);
-            this.split_brower.Panel2MinSize = 80;
-            this.split_brower.Size = new System.Drawing.Size(787, 575);
-            this.split_brower.SplitterDistance = 492;
-            this.split_brower.TabIndex = 0;
+            this.split_browser.Panel2.Controls.Add(this.btnShowAnswer);
+            this.split_browser.Panel2.Controls.Add(this.btnNext);
+            this.split_browser.Panel2.Controls.Add(this.btnLast);
+            this.split_browser.Panel2.Controls.Add(this.btnRight);
+            this.split_browser.Panel2.Controls.Add(this.btnStop);
+            this.split_browser.Panel2MinSize = 80;
+            this.split_browser.Size = new System.Drawing.Size(787, 575);
+            this.split_browser.SplitterDistance = 492;
+            this.split_browser.TabIndex = 0;
             // 
             // btnShowAnswer
             // 
@@ -500,9 +500,9 @@ namespace TeacherTerminal {
             this.skinSplitContainer_content.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.pbZoomOut)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.pbZoomIn)).EndInit();
-            this.split_brower.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.split_brower)).EndInit();
-            this.split_brower.ResumeLayout(false);
+            this.split_browser.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.split_browser)).EndInit();
+            this.split_browser.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.btnShowAnswer)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnNext)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.btnLast)).EndInit();
@@ -518,7 +518,7 @@ namespace TeacherTerminal {
         private System.Windows.Forms.PictureBox pic_title_logo;
         private System.Windows.Forms.Label labelInfo;
         private Comm.SplitContainerEx skinSplitContainer_content;
-        private System.Windows.Forms.SplitContainer split_brower;
+        private System.Windows.Forms.SplitContainer split_browser;
         private Comm.ListViewEx listViewStudent;
         private System.Windows.Forms.ColumnHeader StudentID;
         private System.Windows.Forms.ColumnHeader StudentName;

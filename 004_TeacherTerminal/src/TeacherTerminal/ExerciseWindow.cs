@@ -476,7 +476,7 @@ namespace TeacherTerminal
         /// Turns the stored form back into display text. "1"/"2" of a true/false question become
         /// "正确"/"错误". Other types show the stored text as is, for example "A,B,D".
         /// </summary>
-        private string getFormatStrByHistraryQT(Enum_QuestionType qt, string KeyValue)
+        private string getFormatStrByHistoryQT(Enum_QuestionType qt, string KeyValue)
         {
             string eresult = "";
             if (currentExercise.question_type.Value == (int)Enum_QuestionType.判断题)
@@ -593,7 +593,7 @@ namespace TeacherTerminal
             // Each click adds 0.1. A factor of 1.0 becomes 1.1, which Convert.ToInt32 turns into
             // 110 percent, and the label shows "1.1".
             zoomFactor += 0.1;
-            WebbroswerZoom(Convert.ToInt32(zoomFactor * 100));
+            WebBrowserZoom(Convert.ToInt32(zoomFactor * 100));
             lblzoom.Text = string.Format("{0:N1}", zoomFactor);
             // After each zoom change the page is scrolled back to the top-left corner.
             wbScrollIni();
@@ -604,7 +604,7 @@ namespace TeacherTerminal
             // The initial step is 0.5 rather than 0.1: from the default 1.0 the first page opens
             // at 1.5, that is 150 percent.
             zoomFactor += 0.5;
-            WebbroswerZoom(Convert.ToInt32(zoomFactor * 100));
+            WebBrowserZoom(Convert.ToInt32(zoomFactor * 100));
             lblzoom.Text = string.Format("{0:N1}", zoomFactor);
             lblzoom.Visible=true;
             wbScrollIni();
@@ -613,7 +613,7 @@ namespace TeacherTerminal
         /// <summary>
         /// percent is a whole percentage, for example 150 for a factor of 1.5.
         /// </summary>
-        private void WebbroswerZoom(int percent)
+        private void WebBrowserZoom(int percent)
         {
 
             try
@@ -657,7 +657,7 @@ namespace TeacherTerminal
                 return;
             }
             zoomFactor -= 0.1;
-            WebbroswerZoom(Convert.ToInt32(zoomFactor * 100));
+            WebBrowserZoom(Convert.ToInt32(zoomFactor * 100));
             lblzoom.Text = string.Format("{0:N1}", zoomFactor);
             wbScrollIni();
         }
@@ -996,7 +996,7 @@ namespace TeacherTerminal
                                 item.SubItems[StudentAnswer.Index].Text = "已回答";
                                 item.SubItems[StudentKeyTime.Index].Text = eresult.duration;
 
-                                arContainer.AddAR(student.StudentID, student.StudentName,getFormatStrByHistraryQT((Enum_QuestionType)currentExercise.question_type.Value,eresult.answer), false);
+                                arContainer.AddAR(student.StudentID, student.StudentName,getFormatStrByHistoryQT((Enum_QuestionType)currentExercise.question_type.Value,eresult.answer), false);
                             }
                         }
                     }
@@ -1064,10 +1064,10 @@ namespace TeacherTerminal
         /// <param name="html"></param>
         private void BindChromeBrowser(string html)
         {
-            // The report and the browser share split_brower.Panel1, so the report is closed before
+            // The report and the browser share split_browser.Panel1, so the report is closed before
             // the panel is cleared.
             CloseQuizReport();
-            split_brower.Panel1.Controls.Clear();
+            split_browser.Panel1.Controls.Clear();
             // Strips HTML comments. The pattern also accepts single spaces between the characters
             // of "<!--" and "-->".
             string chtmlBody = Regex.Replace(html, @"<\s?!\s?-\s?-.*?-\s?-\s?>", "");
@@ -1079,7 +1079,7 @@ namespace TeacherTerminal
             }
             this.webBrowser.DocumentText = CommHelp.WrapHtmlHead(chtmlBody);
             this.webBrowser.Dock = DockStyle.Fill;
-            split_brower.Panel1.Controls.Add(this.webBrowser);
+            split_browser.Panel1.Controls.Add(this.webBrowser);
         }
 
         #endregion
@@ -1248,7 +1248,7 @@ namespace TeacherTerminal
             // wide at x = 321. For a form height of 690, a button strip of 80 and a panel height
             // of 100, y = 690 - 80 - 100 - 45 = 465.
             plAR.Width = this.Width - 45 - skinSplitContainer_content.Panel1.ClientSize.Width;
-            plAR.Location = new Point((11 + skinSplitContainer_content.Panel1.ClientSize.Width), this.Height - this.split_brower.Panel2.Height - this.plAR.Height - 45);
+            plAR.Location = new Point((11 + skinSplitContainer_content.Panel1.ClientSize.Width), this.Height - this.split_browser.Panel2.Height - this.plAR.Height - 45);
         }
         #endregion
 
@@ -1272,13 +1272,13 @@ namespace TeacherTerminal
                 pbZoomIn.Visible = false;
                 pbZoomOut.Visible = false;
                 report = new QuizReportControl();
-                report.PaintQuizReport(this.split_brower.Panel1.Width, this.split_brower.Panel1.Height);
+                report.PaintQuizReport(this.split_browser.Panel1.Width, this.split_browser.Panel1.Height);
                 report.closeAction += () =>
                 {
                     this.CloseQuizReport();
                 };
 
-                this.split_brower.Panel1.Controls.Add(report);
+                this.split_browser.Panel1.Controls.Add(report);
                 report.BringToFront();
                 report.LoadReport(this.currentCourse);
             }
@@ -1296,18 +1296,18 @@ namespace TeacherTerminal
                 pbZoomIn.Visible = true;
                 pbZoomOut.Visible = true;
                 report.CloseReport();
-                this.split_brower.Panel1.Controls.Remove(report);                
+                this.split_browser.Panel1.Controls.Remove(report);                
                 // Cleared so the next click builds a new report.
                 report = null;
             }
         }
 
-        private void split_brower_Panel1_Paint(object sender, PaintEventArgs e)
+        private void split_browser_Panel1_Paint(object sender, PaintEventArgs e)
         {
             if (report != null)
             {
                 // Keeps the report sized to the panel whenever the panel repaints.
-                report.PaintQuizReport(this.split_brower.Panel1.Width, this.split_brower.Panel1.Height);
+                report.PaintQuizReport(this.split_browser.Panel1.Width, this.split_browser.Panel1.Height);
             }
         }
     }
