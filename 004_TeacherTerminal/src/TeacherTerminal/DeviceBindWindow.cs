@@ -470,7 +470,7 @@ namespace TeacherTerminal
                             }
                             listView_student.SelectedItems[0].ForeColor = Color.Black;
                             listView_student.SelectedItems[0].SubItems[col_status.Index].Text = "等待";
-                            setSginStatusWithImage();
+                            setSignStatusWithImage();
                             listView_student.SelectedItems.Clear();
                             showMessageInSignCount(signedStudentDict.Count);
                         }
@@ -496,7 +496,7 @@ namespace TeacherTerminal
 
                 //设置list中
                 listView_student.SelectedItems[0].SubItems[col_status.Index].Text = "等待";
-                setSginStatusWithImage();
+                setSignStatusWithImage();
                 showMessageInSignCount(signedStudentDict.Count);
                 if (BindStudentSuccessEvent != null)
                 {
@@ -567,7 +567,7 @@ namespace TeacherTerminal
                         item.ForeColor = Color.Black;
                         item.SubItems[col_status.Index].Text = "签到";
 
-                        setSginStatusWithImage();
+                        setSignStatusWithImage();
                         // Moves signed rows to the end of the list, so rows that are still waiting
                         // stay at the top.
                         moveSignItemToBottom(item.Index);
@@ -734,7 +734,7 @@ namespace TeacherTerminal
         /// <summary>
         /// 改成签到状态
         /// </summary>
-        private void setSginStatusWithImage()
+        private void setSignStatusWithImage()
         {
             try
             {

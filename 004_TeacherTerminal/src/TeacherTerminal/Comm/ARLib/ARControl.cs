@@ -36,7 +36,7 @@ namespace TeacherTerminal.Comm.ARLib
             System.Drawing.Graphics graphics = this.CreateGraphics();
             // A name wider than its slot keeps only the first three characters plus "...".
             // Substring(0, 3) throws if the name is shorter than three characters.
-            if (graphics.MeasureString(name, this.studentFont).Width > student.NameWith)
+            if (graphics.MeasureString(name, this.studentFont).Width > student.NameWidth)
             {
                 this.student.DisplayName = name.Substring(0, 3) + "...";
             }
@@ -46,7 +46,7 @@ namespace TeacherTerminal.Comm.ARLib
             }
             // The result is measured against its own slot with the same font, and is cut the same
             // way as the name.
-            if (graphics.MeasureString(result, this.studentFont).Width > this.student.ResultWith)
+            if (graphics.MeasureString(result, this.studentFont).Width > this.student.ResultWidth)
             {
                 this.student.DisplayResult = result.Substring(0, 3) + "...";
             }
@@ -89,7 +89,7 @@ namespace TeacherTerminal.Comm.ARLib
             {
                 // The result starts 6 pixels before the end of the name slot, at the top of the
                 // tile.
-                bitG.DrawString(this.student.DisplayResult, this.studentFont, this.resultBrush, this.student.NameWith - 6, 0);
+                bitG.DrawString(this.student.DisplayResult, this.studentFont, this.resultBrush, this.student.NameWidth - 6, 0);
             }
             // The whole frame is copied in one call so the tile does not flicker while it is
             // drawn.
@@ -106,13 +106,13 @@ namespace TeacherTerminal.Comm.ARLib
             System.Drawing.Graphics g = this.CreateGraphics();
             // The tile height is the line height of a single separator in the name font.
             this.student.StudentHeight = g.MeasureString(this.student.Separation, this.studentFont).Height;
-            this.student.SeparationWith = g.MeasureString(this.student.Separation, this.SeparationFont).Width;
+            this.student.SeparationWidth = g.MeasureString(this.student.Separation, this.SeparationFont).Width;
             // The name slot is as wide as this fixed sample string, and names wider than it get
             // cut.
-            this.student.NameWith = g.MeasureString("阿萨德发", this.studentFont).Width;
+            this.student.NameWidth = g.MeasureString("阿萨德发", this.studentFont).Width;
             // The result slot is sized to fit "A,B,C,D".
-            this.student.ResultWith = g.MeasureString("A,B,C,D", this.studentFont).Width;
-            SizeF sizef = new SizeF(this.student.NameWith + this.student.ResultWith, this.student.StudentHeight);
+            this.student.ResultWidth = g.MeasureString("A,B,C,D", this.studentFont).Width;
+            SizeF sizef = new SizeF(this.student.NameWidth + this.student.ResultWidth, this.student.StudentHeight);
             // Widths are rounded up, so text measured at 120.3 gives a 121-pixel tile.
             Size s = new Size(Convert.ToInt32(Math.Ceiling(sizef.Width)), Convert.ToInt32(Math.Ceiling(sizef.Height)));
             // Min and max are the same, so layout panels cannot stretch or shrink the tile.

@@ -7,7 +7,7 @@ namespace TeacherTerminal.Comm.ARLib
         /// <summary>
         /// 自定义滚动值
         /// </summary>
-        int changValue = 20;
+        int changeValue = 20;
         
 
         /// <summary>
@@ -43,11 +43,11 @@ namespace TeacherTerminal.Comm.ARLib
             // whatever its size, and the value is held between 0 and Maximum.
             if (e.Delta < 0)
             {
-                if (this.VerticalScroll.Maximum > this.VerticalScroll.Value + changValue)
+                if (this.VerticalScroll.Maximum > this.VerticalScroll.Value + changeValue)
                 {
                     // If Maximum is 100 and Value is 90, the check fails and Value is set to 100
                     // instead of 110.
-                    this.VerticalScroll.Value += changValue;
+                    this.VerticalScroll.Value += changeValue;
                 }
                 else
                 {
@@ -56,9 +56,9 @@ namespace TeacherTerminal.Comm.ARLib
             }
             else
             {
-                if (this.VerticalScroll.Value > changValue)
+                if (this.VerticalScroll.Value > changeValue)
                 {
-                    this.VerticalScroll.Value -= changValue;
+                    this.VerticalScroll.Value -= changeValue;
                 }
                 else
                 {

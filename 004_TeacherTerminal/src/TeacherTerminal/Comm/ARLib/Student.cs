@@ -15,7 +15,7 @@ namespace TeacherTerminal.Comm.ARLib
         /// <summary>
         /// 分割符宽度
         /// </summary>
-        internal float SeparationWith;
+        internal float SeparationWidth;
 
         /// <summary>
         /// 姓名
@@ -25,7 +25,7 @@ namespace TeacherTerminal.Comm.ARLib
         /// <summary>
         /// 姓名宽度
         /// </summary>
-        internal float NameWith;
+        internal float NameWidth;
 
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace TeacherTerminal.Comm.ARLib
         /// <summary>
         /// 回答结果宽度
         /// </summary>
-        internal float ResultWith;
+        internal float ResultWidth;
 
 
         /// <summary>
