@@ -289,16 +289,16 @@ namespace TeacherTerminal
                     pbZoomOut_Click(null, null);
                     break;
                 case "2"://下翻	
-                    WBScroll(false, 1);
+                    WBScroll(false, (int)Enum_Scroll_Orientation.Vertical);
                     break;
                 case "8"://上翻
-                    WBScroll(true,1);
+                    WBScroll(true,(int)Enum_Scroll_Orientation.Vertical);
                     break;
                 case "4"://右翻
-                    WBScroll(false,2);
+                    WBScroll(false,(int)Enum_Scroll_Orientation.Horizontal);
                     break;
                 case "6"://左翻
-                    WBScroll(true,2);
+                    WBScroll(true,(int)Enum_Scroll_Orientation.Horizontal);
                     break;
                 case "7"://当前题目上一题
                     SelectExercise(false);
@@ -790,7 +790,7 @@ namespace TeacherTerminal
             //题型，分类
             string qttype = CommHelp.ParseEnumName<Enum_QuestionType>(currentExercise.question_type.ToString()).ToString();
             // fenlei 1 is labelled objective; every other value is labelled subjective.
-            string fltype = (currentExercise.fenlei == 1) ? "客观题" : "主观题";
+            string fltype = (currentExercise.fenlei == (int)Enum_ExerciseList_FenLei.Objective) ? "客观题" : "主观题";
             string html_title = string.Format(@"<h4>&nbsp;&nbsp;&nbsp;<div class=""questionititleimg""></div>&nbsp;题号：{0} 题型：{1} [{2}]</h4>", currentExercise.id.ToString(),qttype,fltype);
 
             #region 组装试题信息
@@ -1188,7 +1188,7 @@ namespace TeacherTerminal
             {
                 switch (orientation)
                 {
-                    case 1:
+                    case (int)Enum_Scroll_Orientation.Vertical:
                         int y = this.webBrowser.Document.Body.ClientRectangle.Bottom;
                         // The step is a tenth of the body's extent, so a bottom of 1200 gives a
                         // step of 120. The offset grows while it is at most the extent and shrinks
@@ -1210,7 +1210,7 @@ namespace TeacherTerminal
                         }
 
                         break;
-                    case 2:
+                    case (int)Enum_Scroll_Orientation.Horizontal:
                         int x = this.webBrowser.Document.Body.ClientRectangle.Right;
                         scroll_xy = x / 10;
                         if (action)
