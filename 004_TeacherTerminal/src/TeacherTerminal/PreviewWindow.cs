@@ -55,8 +55,8 @@ namespace TeacherTerminal
                 }
                 // Strips HTML comments, allowing one whitespace character between delimiter
                 // characters; "." stops at line breaks, so multi-line comments are kept.
-                string html2 = Regex.Replace(body, "<\\s?!\\s?-\\s?-.*?-\\s?-\\s?>", "");
-                this.webBrowser1.DocumentText = CommHelp.WrapHtmlHead(html2);
+                string html = Regex.Replace(body, "<\\s?!\\s?-\\s?-.*?-\\s?-\\s?>", "");
+                this.webBrowser1.DocumentText = CommHelp.WrapHtmlHead(html);
             }
             catch (Exception exception)
             {

@@ -97,17 +97,17 @@ namespace TeacherTerminal
             //作答列表
             if (exam.data != null)
             {
-                foreach (var access in exam.data)
+                foreach (var collection in exam.data)
                 {
                     List<int> list = new List<int>();
-                    list.Add(Convert.ToInt32(access.id));
-                    if (access.result == null)
+                    list.Add(Convert.ToInt32(collection.id));
+                    if (collection.result == null)
                     {
                         list.Add(0);
                     }
                     else
                     {
-                        list.Add(access.result.Count);
+                        list.Add(collection.result.Count);
                     }
 
                     resultList.Add(list);
@@ -118,32 +118,32 @@ namespace TeacherTerminal
             #region 添加列表元素
             // difficulty_level 1 maps to 基本概念, 2–3 to 知识应用, 4–5 to 能力拓展; any other level appears
             // in no tier.
-            List<ExerciseListModel> examModel = null;
+            List<ExerciseListModel> levelExercises = null;
             //基本概念
             if (level == "基本概念")
             {
-                examModel = exerciseList.Where(x => x.difficulty_level == 1).ToList();
+                levelExercises = exerciseList.Where(x => x.difficulty_level == 1).ToList();
             }
 
             //知识应用
             if (level == "知识应用")
             {
-                examModel = exerciseList.Where(x => x.difficulty_level == 2 || x.difficulty_level == 3).ToList();
+                levelExercises = exerciseList.Where(x => x.difficulty_level == 2 || x.difficulty_level == 3).ToList();
             }
 
             //能力拓展
             if (level == "能力拓展")
             {
-                examModel = exerciseList.Where(x => x.difficulty_level == 4 || x.difficulty_level == 5).ToList();
+                levelExercises = exerciseList.Where(x => x.difficulty_level == 4 || x.difficulty_level == 5).ToList();
             }
-            if (examModel == null)
+            if (levelExercises == null)
             {
                 // Reached when level matches no tier; the window opens with an empty list.
                 return;
             }
 
 
-            foreach (var ex in examModel)
+            foreach (var ex in levelExercises)
             {
 
                 string questionType = CommHelp.ParseEnumName<Enum_QuestionType>(ex.question_type.ToString()).ToString();
