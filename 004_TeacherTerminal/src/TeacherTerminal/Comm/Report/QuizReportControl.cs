@@ -353,12 +353,9 @@ namespace TeacherTerminal.Comm.Report
         /// <param name="height"></param>
         public void PaintQuizReport(int width, int height)
         {
-            int x = 0;
-            int y = 0;
-
             this.Width = width;
             this.Height = height;
-            this.Location = new System.Drawing.Point(x, y);
+            this.Location = new System.Drawing.Point(0, 0);
             // The page recomputes its layout only after the control has been resized.
             this.webBrowser1.InvokeScript("initWidth");
         }
