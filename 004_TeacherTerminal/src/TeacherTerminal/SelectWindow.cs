@@ -215,12 +215,12 @@ namespace TeacherTerminal
             base.SuspendLayout();
             this.listView.Columns.AddRange(new ColumnHeader[] { this.ID, this.ExerciseTitle, this.ExerciseType });
             this.listView.Dock = DockStyle.Fill;
-            this.listView.Font = new Font("微软雅黑", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.listView.Font = new Font("微软雅黑", 10.5f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.listView.FullRowSelect = true;
             this.listView.Location = new Point(0, 0);
             this.listView.MultiSelect = false;
             this.listView.Name = "listView";
-            this.listView.Size = new Size(400, 0x18a);
+            this.listView.Size = new Size(400, 394);
             this.listView.TabIndex = 4;
             this.listView.UseCompatibleStateImageBehavior = false;
             this.listView.View = View.Details;
@@ -228,12 +228,12 @@ namespace TeacherTerminal
             this.ID.Text = "题目编号";
             this.ID.Width = 80;
             this.ExerciseTitle.Text = "标题";
-            this.ExerciseTitle.Width = 0xc7;
+            this.ExerciseTitle.Width = 199;
             this.ExerciseType.Text = "类型";
-            this.ExerciseType.Width = 0x6f;
+            this.ExerciseType.Width = 111;
             base.AutoScaleDimensions = new SizeF(6f, 12f);
             base.AutoScaleMode = AutoScaleMode.Font;
-            base.ClientSize = new Size(400, 0x18a);
+            base.ClientSize = new Size(400, 394);
             base.Controls.Add(this.listView);
             base.FormBorderStyle = FormBorderStyle.FixedSingle;
             
