@@ -83,7 +83,7 @@ namespace TeacherTerminal
         #endregion
 
         #region load and close events
-        private void T_Tick(object sender, EventArgs e)
+        private void LoadExercises(object sender, EventArgs e)
         {
             ExerciseBus bl = new ExerciseBus();
             exerciseList = bl.GetExer(Convert.ToInt32(currentCourse.CourseID), Convert.ToInt32(currentCourse.ClassID));
@@ -274,7 +274,7 @@ namespace TeacherTerminal
             }
             if (HomeForm.MainFormObject.TorteNixConnState == Enum_TorteNixConnState.已连接)
             {
-                T_Tick(null, null);
+                LoadExercises(null, null);
             }
         }
 
