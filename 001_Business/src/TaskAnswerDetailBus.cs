@@ -53,7 +53,7 @@ namespace Business
         /// </summary>
         public List<TaskStudent> getUnAnsweredStudentByTask(int questionId, int taskId)
         {
-            // Reads the local cache only, so the result reflects the last UploadTaskSummary and
+            // Reads the local cache only, so the result reflects the last DownloadTaskSummary and
             // not the server.
             var answeredStudentIds = DAL.GetTaskAnswerDetailList(taskId,questionId).Select(x => x.studentId).Distinct().ToList();
             return TaskStudentBus.GetTaskStudentList(taskId).Where(student => !answeredStudentIds.Contains(student.studentid)).ToList();

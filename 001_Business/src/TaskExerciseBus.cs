@@ -16,7 +16,7 @@ namespace Business
         /// <summary>
         /// 问题列表
         /// </summary>
-        public static bool UploadTaskExercise(int taskId, Model.Enum.Enum_TaskType taskType)
+        public static bool DownloadTaskExercise(int taskId, Model.Enum.Enum_TaskType taskType)
         {
             // Every failure, including a missing "stat" or "data" node, is logged and returns
             // false.
@@ -107,7 +107,7 @@ namespace Business
                         // Images go to TaskPath/taskId/questionId/fileName; two images with the
                         // same file name under one question overwrite each other.
                         var localpath = System.IO.Path.Combine(Model.SysInfo.TaskPath, taskId.ToString(), id, Path.GetFileName(filepath));
-                        // A failed download throws out of this method and stops the whole upload.
+                        // A failed download throws out of this method and stops the whole download.
                         DownloadHelper.SyncDownload(new Uri(filepath), localpath);
                     }
                 }

@@ -22,7 +22,7 @@ namespace Business
         /// <param name="classId"></param>
         /// <param name="taskType"></param>
         /// <returns></returns>
-        private static List<TaskInfoModel> UploadTaskInfo(string teacherid, string classId, Enum_TaskType taskType)
+        private static List<TaskInfoModel> DownloadTaskInfo(string teacherid, string classId, Enum_TaskType taskType)
         {
             List<TaskInfoModel> tasks = new List<TaskInfoModel>();
             try
@@ -81,16 +81,16 @@ namespace Business
             List<TaskInfoModel> list = GetTaskInfoList(teacherid, classId, (int)taskType);
             if (HttpRequestHelp.isOnline())
             {
-                var jTask = UploadTaskInfo(teacherid, classId, taskType);
+                var jTask = DownloadTaskInfo(teacherid, classId, taskType);
                 if (jTask.Count > 0)
                 {
                     TaskInfoDAL dal = new TaskInfoDAL();
-                    foreach (var upload in jTask)
+                    foreach (var task in jTask)
                     {
-                        if (list.Find(d => d.taskId == upload.taskId && d.taskType == upload.taskType) == null)
+                        if (list.Find(d => d.taskId == task.taskId && d.taskType == task.taskType) == null)
                         {
-                            list.Add(upload);
-                            dal.Add(upload);
+                            list.Add(task);
+                            dal.Add(task);
                         }
                     }
                 }

@@ -13,7 +13,7 @@ namespace Business
         }
 
         /// <summary>
-        /// Reads the students stored locally by UploadTaskSummary.
+        /// Reads the students stored locally by DownloadTaskSummary.
         /// </summary>
         public static List<Model.Task.TaskStudent> GetTaskStudentList(int taskId)
         {

@@ -16,7 +16,7 @@ namespace Business
         /// Replaces the local summary, answers and student list with the server's. A non-zero stat
         /// returns false; exceptions are logged and rethrown.
         /// </summary>
-        public static bool UploadTaskSummary(int taskId, Model.Enum.Enum_TaskType taskType)
+        public static bool DownloadTaskSummary(int taskId, Model.Enum.Enum_TaskType taskType)
         {
             try
             {

@@ -69,7 +69,7 @@ namespace TeacherTerminal.Tests
         [Fact]
         public void TaskSummaryWithAnswersWithoutPicturesIsStored()
         {
-            Assert.True(TaskSummaryBus.UploadTaskSummary(1, Model.Enum.Enum_TaskType.预习));
+            Assert.True(TaskSummaryBus.DownloadTaskSummary(1, Model.Enum.Enum_TaskType.预习));
 
             Assert.Equal("B", TaskAnswerDetailBus.GetTaskAnswerDetailList(1, 501).Single(a => a.studentId == 1001).answer);
         }

@@ -352,9 +352,9 @@ namespace TeacherTerminal.UserControls
                 args.Caption = "正在下载，请稍后...";
                 args.Change();
 
-                // The summary is only uploaded after the exercise upload returns true. If either
+                // The summary is only downloaded after the exercise download returns true. If either
                 // returns false, neither flag is set and the list is not reloaded.
-                if (TaskExerciseBus.UploadTaskExercise(info.taskId, info.taskType) && TaskSummaryBus.UploadTaskSummary(info.taskId, info.taskType))
+                if (TaskExerciseBus.DownloadTaskExercise(info.taskId, info.taskType) && TaskSummaryBus.DownloadTaskSummary(info.taskId, info.taskType))
                 {
                     currentTaskInfoList[rowIndex].downloaded = 1;
                     TaskInfoBus.UpdateTaskInfoDownloaded(info.teacherid, info.classId, info.taskId, (int)info.taskType, 1);
