@@ -36,7 +36,7 @@ namespace TeacherTerminal.UserControls
         private ColumnHeader ViewTaskType;
         private ColumnHeader TaskStartEndTime;
         private ColumnHeader StudentCount;
-        private ColumnHeader TaskUpload;
+        private ColumnHeader TaskDownload;
         private ImageList ilCourse;
         private ImageButton picbox_next;
         private ImageButton picbox_prev;
@@ -233,12 +233,12 @@ namespace TeacherTerminal.UserControls
         {
             try
             {
-                ImageButton taskUploadButton = setTaskUploadButton(rowIndex);
+                ImageButton taskDownloadButton = setTaskDownloadButton(rowIndex);
                 ImageButton taskStartButton = setTaskStartButton(rowIndex);
 
-                // Columns 4 and 5 are TaskUpload and TaskInfoStart; these numbers must follow the
+                // Columns 4 and 5 are TaskDownload and TaskInfoStart; these numbers must follow the
                 // column order set in InitializeComponent.
-                listViewTask.AddEmbeddedControl(taskUploadButton, 4, rowIndex);
+                listViewTask.AddEmbeddedControl(taskDownloadButton, 4, rowIndex);
                 listViewTask.AddEmbeddedControl(taskStartButton, 5, rowIndex);
             }
             catch (Exception ex)
@@ -252,7 +252,7 @@ namespace TeacherTerminal.UserControls
         /// </summary>
         /// <param name="rowIndex"></param>
         /// <returns></returns>
-        private ImageButton setTaskUploadButton(int rowIndex)
+        private ImageButton setTaskDownloadButton(int rowIndex)
         {
             ImageButton customButton = new ImageButton();
             formatCustomButton(customButton);
@@ -263,7 +263,7 @@ namespace TeacherTerminal.UserControls
 
             // The "True"/"False" text written in ReloadTaskInfo decides whether the button deletes
             // or downloads.
-            if (listViewTask.Items[rowIndex].SubItems[TaskUpload.Index].Text == "True")
+            if (listViewTask.Items[rowIndex].SubItems[TaskDownload.Index].Text == "True")
             {
                 customButton.Text = "删除";
                 // The Tag is the absolute index into currentTaskInfoList (pageStart + visible
@@ -454,7 +454,7 @@ namespace TeacherTerminal.UserControls
             this.ViewTaskType = new ColumnHeader();
             this.TaskStartEndTime = new ColumnHeader();
             this.StudentCount = new ColumnHeader();
-            this.TaskUpload = new ColumnHeader();
+            this.TaskDownload = new ColumnHeader();
             this.TaskInfoStart = new ColumnHeader();
             this.ilCourse = new ImageList(this.components);
             this.picbox_next = new ImageButton();
@@ -493,7 +493,7 @@ namespace TeacherTerminal.UserControls
                 this.ViewTaskType,
                 this.TaskStartEndTime,
                 this.StudentCount,
-                this.TaskUpload,
+                this.TaskDownload,
                 this.TaskInfoStart});
             this.listViewTask.Dock = DockStyle.Fill;
             this.listViewTask.Font = new Font("微软雅黑", 10F);
@@ -531,11 +531,11 @@ namespace TeacherTerminal.UserControls
             this.StudentCount.TextAlign = HorizontalAlignment.Center;
             this.StudentCount.Width = 96;
             // 
-            // TaskUpload
+            // TaskDownload
             // 
-            this.TaskUpload.Text = "任务报告下载";
-            this.TaskUpload.TextAlign = HorizontalAlignment.Center;
-            this.TaskUpload.Width = 100;
+            this.TaskDownload.Text = "任务报告下载";
+            this.TaskDownload.TextAlign = HorizontalAlignment.Center;
+            this.TaskDownload.Width = 100;
             // 
             // TaskInfoStart
             // 
